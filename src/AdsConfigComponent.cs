@@ -1,0 +1,9 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Config]
+public class AdsConfigComponent : IComponent {
+
+    public bool isInterstitialEnabled;
+    public float minInterstitialInterval;
+}

@@ -1,0 +1,9 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Animation]
+public class AlphaAnimationComponent : IComponent {
+
+    public float start;
+    public float target;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, Config]
+public class BreakableComponent : IComponent {
+}

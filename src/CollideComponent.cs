@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, UniquePrefix("can"), Event(true), Event(true, EventType.Removed)]
+public class CollideComponent : IComponent {
+}

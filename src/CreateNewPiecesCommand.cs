@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, Unique, Event(false)]
+public class CreateNewPiecesCommand : IComponent {
+}

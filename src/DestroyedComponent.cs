@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, Event(true, EventType.Added, 2)]
+public class DestroyedComponent : IComponent {
+}

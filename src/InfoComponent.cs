@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Config]
+public class InfoComponent : IComponent {
+
+    public string title;
+    public string description;
+	public string visual;
+	public string packVisual;
+}

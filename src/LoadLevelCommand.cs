@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, Unique]
+public class LoadLevelCommand : IComponent {
+
+    public string levelId;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Player, Unique]
+public class PlayerDataComponent : IComponent {
+}

@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Player]
+public class SaveLevelCommand : IComponent {
+}

@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, Player, Event(false)]
+public class ScoreComponent : IComponent {
+
+    public long value;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Animation]
+public class SingleAnimationComponent : IComponent {
+}
