@@ -1,4 +1,4 @@
-using Easing;
+using static Easing;
 using UnityEngine;
 using System;
 

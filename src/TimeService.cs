@@ -61,7 +61,7 @@ public class TimeService : IProvider
                 onSuccess(response);
             }
         },
-        forceLoadFromServer: false,
-        useCache: false);
+        false,
+        false);
     }
 }

@@ -55,7 +55,7 @@ namespace BrataRen.TenTenWorldTour.LevelEditor {
             if(Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl)) {
                 if(Input.GetKeyDown(KeyCode.A) && !this.isLoaded) {
                     string id = uiManager.GetComponentInChildren<LevelEditorMenu>().GetLevelId();
-                    TextAsset levelConfigAsset = Resources.Load<TextAsset>("Levels/" + id);
+                    TextAsset levelConfigAsset = Resources.Load<TextAsset>("Data/Levels/" + id);
 
                     if(levelConfigAsset == null) {
                         return;

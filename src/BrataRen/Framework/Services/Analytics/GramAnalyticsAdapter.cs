@@ -176,8 +176,8 @@ namespace BrataRen.Framework.Services.Analytics
 
       // This reads service.environment, so SetService must run before Start.
       config.SetMode((service.environment == GGEnvironment.DEVELOPMENT || service.environment == GGEnvironment.TEST) ?
-        Mode.Sandbox :
-        Mode.Production);
+        Mode.DEBUG :
+        Mode.PROD);
 
       return true;
     }

@@ -1,0 +1,9 @@
+namespace BrataRen.Framework.Services.Advertising
+{
+    /// <summary>
+    /// Payload of an ad event; the simulator sends none (null).
+    /// </summary>
+    public class AdEventData
+    {
+    }
+}

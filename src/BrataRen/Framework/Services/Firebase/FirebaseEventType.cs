@@ -1,0 +1,6 @@
+namespace BrataRen.Framework.Services.Firebase {
+    public enum FirebaseEventType {
+        Initialized,
+        InitializationError
+    }
+}

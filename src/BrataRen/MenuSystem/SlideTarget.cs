@@ -1,0 +1,10 @@
+namespace BrataRen.MenuSystem
+{
+    public enum SlideTarget
+    {
+        Up,
+        Down,
+        Left,
+        Right
+    }
+}

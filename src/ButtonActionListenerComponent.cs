@@ -1,0 +1,3 @@
+public sealed class ButtonActionListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IButtonActionListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ButtonTextListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IButtonTextListener> value;
+}

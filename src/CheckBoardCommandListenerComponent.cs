@@ -1,0 +1,3 @@
+public sealed class CheckBoardCommandListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<ICheckBoardCommandListener> value;
+}

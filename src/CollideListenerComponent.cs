@@ -1,0 +1,3 @@
+public sealed class CollideListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<ICollideListener> value;
+}

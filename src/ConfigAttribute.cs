@@ -1,0 +1,4 @@
+public sealed class ConfigAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute
+{
+    public ConfigAttribute() : base("Config") {}
+}

@@ -1,0 +1,3 @@
+public sealed class ConfigHealthListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IConfigHealthListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ConfigVisualListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IConfigVisualListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ControlPlacePieceCommandListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IControlPlacePieceCommandListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class CreateNewPiecesCommandListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<ICreateNewPiecesCommandListener> value;
+}

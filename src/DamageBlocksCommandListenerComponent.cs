@@ -1,0 +1,3 @@
+public sealed class DamageBlocksCommandListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IDamageBlocksCommandListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class DestroyedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IDestroyedListener> value;
+}

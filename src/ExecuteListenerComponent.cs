@@ -1,0 +1,3 @@
+public sealed class ExecuteListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IExecuteListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ExecuteTimerListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IExecuteTimerListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class GameHealthListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IGameHealthListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class GameScoreListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IGameScoreListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class GameSelectedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IGameSelectedListener> value;
+}

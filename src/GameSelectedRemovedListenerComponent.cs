@@ -1,0 +1,3 @@
+public sealed class GameSelectedRemovedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IGameSelectedRemovedListener> value;
+}

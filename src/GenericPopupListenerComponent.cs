@@ -1,0 +1,3 @@
+public sealed class GenericPopupListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IGenericPopupListener> value;
+}

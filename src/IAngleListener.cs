@@ -1,0 +1,4 @@
+public interface IAngleListener
+{
+    void OnAngle(GameEntity entity, UnityEngine.Vector3 value);
+}

@@ -1,0 +1,4 @@
+public interface IBreakableEntity
+{
+    bool isBreakable { get; set; }
+}

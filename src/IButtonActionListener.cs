@@ -1,0 +1,4 @@
+public interface IButtonActionListener
+{
+    void OnButtonAction(UiEntity entity, UnityEngine.Events.UnityAction value);
+}

@@ -1,0 +1,4 @@
+public interface IButtonTextListener
+{
+    void OnButtonText(UiEntity entity, string value);
+}

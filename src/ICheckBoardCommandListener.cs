@@ -1,0 +1,4 @@
+public interface ICheckBoardCommandListener
+{
+    void OnCheckBoardCommand(GameEntity entity);
+}

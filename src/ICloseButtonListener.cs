@@ -1,0 +1,4 @@
+public interface ICloseButtonListener
+{
+    void OnCloseButton(UiEntity entity);
+}

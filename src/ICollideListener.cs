@@ -1,0 +1,4 @@
+public interface ICollideListener
+{
+    void OnCollide(GameEntity entity);
+}

@@ -1,0 +1,4 @@
+public interface ICollideRemovedListener
+{
+    void OnCollideRemoved(GameEntity entity);
+}

@@ -1,0 +1,4 @@
+public interface IConfigHealthListener
+{
+    void OnHealth(ConfigEntity entity, int value);
+}

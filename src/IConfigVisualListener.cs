@@ -1,0 +1,4 @@
+public interface IConfigVisualListener
+{
+    void OnVisual(ConfigEntity entity, string path);
+}

@@ -1,0 +1,4 @@
+public interface IControlPlacePieceCommandListener
+{
+    void OnControlPlacePieceCommand(GameEntity entity, GameEntity value);
+}

@@ -1,0 +1,4 @@
+public interface ICreateNewPiecesCommandListener
+{
+    void OnCreateNewPiecesCommand(GameEntity entity);
+}

@@ -1,0 +1,4 @@
+public interface IDestroyedListener
+{
+    void OnDestroyed(GameEntity entity);
+}

@@ -1,0 +1,4 @@
+public interface IExecuteListener
+{
+    void OnExecute(GameEntity entity);
+}

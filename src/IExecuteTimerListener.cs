@@ -1,0 +1,4 @@
+public interface IExecuteTimerListener
+{
+    void OnExecuteTimer(GameEntity entity, float value);
+}

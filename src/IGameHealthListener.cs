@@ -1,0 +1,4 @@
+public interface IGameHealthListener
+{
+    void OnHealth(GameEntity entity, int value);
+}

@@ -1,0 +1,4 @@
+public interface IGameScoreListener
+{
+    void OnScore(GameEntity entity, long value);
+}

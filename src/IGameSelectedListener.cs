@@ -1,0 +1,4 @@
+public interface IGameSelectedListener
+{
+    void OnSelected(GameEntity entity);
+}

@@ -1,0 +1,4 @@
+public interface IGameSelectedRemovedListener
+{
+    void OnSelectedRemoved(GameEntity entity);
+}

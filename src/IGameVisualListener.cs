@@ -1,0 +1,4 @@
+public interface IGameVisualListener
+{
+    void OnVisual(GameEntity entity, string path);
+}

@@ -1,0 +1,4 @@
+public interface IGenericPopupListener
+{
+    void OnGenericPopup(UiEntity entity);
+}

@@ -1,0 +1,4 @@
+public interface IInfoImageListener
+{
+    void OnInfoImage(UiEntity entity, UnityEngine.Sprite sprite);
+}

@@ -1,0 +1,4 @@
+public interface IInfoTextListener
+{
+    void OnInfoText(UiEntity entity, string value);
+}

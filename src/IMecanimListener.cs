@@ -1,0 +1,4 @@
+public interface IMecanimListener
+{
+    void OnMecanim(GameEntity entity, string key);
+}

@@ -1,0 +1,4 @@
+public interface IParentGridListener
+{
+    void OnParentGrid(GameEntity entity, GameEntity value);
+}

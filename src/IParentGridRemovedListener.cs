@@ -1,0 +1,4 @@
+public interface IParentGridRemovedListener
+{
+    void OnParentGridRemoved(GameEntity entity);
+}

@@ -1,0 +1,4 @@
+public interface IPlaceBlocksCommandListener
+{
+    void OnPlaceBlocksCommand(GameEntity entity, System.Collections.Generic.List<GameEntity> list);
+}

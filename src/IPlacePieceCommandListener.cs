@@ -1,0 +1,4 @@
+public interface IPlacePieceCommandListener
+{
+    void OnPlacePieceCommand(GameEntity entity, GameEntity value);
+}

@@ -1,0 +1,4 @@
+public interface IPlayerScoreListener
+{
+    void OnScore(PlayerEntity entity, long value);
+}

@@ -1,0 +1,4 @@
+public interface IPlayerSelectedListener
+{
+    void OnSelected(PlayerEntity entity);
+}

@@ -1,0 +1,3 @@
+public sealed class InfoTextListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IInfoTextListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class LevelScoresListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<ILevelScoresListener> value;
+}

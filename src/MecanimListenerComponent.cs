@@ -1,0 +1,3 @@
+public sealed class MecanimListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IMecanimListener> value;
+}

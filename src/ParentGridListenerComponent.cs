@@ -1,0 +1,3 @@
+public sealed class ParentGridListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IParentGridListener> value;
+}

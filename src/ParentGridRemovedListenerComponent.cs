@@ -1,0 +1,3 @@
+public sealed class ParentGridRemovedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IParentGridRemovedListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class PlaceBlocksCommandListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IPlaceBlocksCommandListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class PlacePieceCommandListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IPlacePieceCommandListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class PlayerScoreListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IPlayerScoreListener> value;
+}

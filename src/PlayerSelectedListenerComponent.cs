@@ -1,0 +1,3 @@
+public sealed class PlayerSelectedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IPlayerSelectedListener> value;
+}

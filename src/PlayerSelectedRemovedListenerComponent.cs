@@ -1,0 +1,3 @@
+public sealed class PlayerSelectedRemovedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IPlayerSelectedRemovedListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class RemovedFromGridListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IRemovedFromGridListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ScaleListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IScaleListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ThemeListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IThemeListener> value;
+}

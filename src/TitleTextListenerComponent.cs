@@ -1,0 +1,3 @@
+public sealed class TitleTextListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<ITitleTextListener> value;
+}

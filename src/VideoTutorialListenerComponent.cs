@@ -1,0 +1,3 @@
+public sealed class VideoTutorialListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IVideoTutorialListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ViewParentListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IViewParentListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ViewParentRemovedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IViewParentRemovedListener> value;
+}
