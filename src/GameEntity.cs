@@ -445,6 +445,15 @@ public sealed class GameEntity : Entitas.Entity, IIdEntity {
 
     public OrthographicComponent orthographic { get { return (OrthographicComponent)GetComponent(GameComponentsLookup.Orthographic); } }
 
+    public void AddOrthographic(float newSize, float newZoom, float newMultiplier) {
+        var index = GameComponentsLookup.Orthographic;
+        var component = CreateComponent<OrthographicComponent>(index);
+        component.size = newSize;
+        component.zoom = newZoom;
+        component.multiplier = newMultiplier;
+        AddComponent(index, component);
+    }
+
     public void ReplaceOrthographic(float newSize, float newZoom, float newMultiplier) {
         var index = GameComponentsLookup.Orthographic;
         var component = CreateComponent<OrthographicComponent>(index);

@@ -79,6 +79,7 @@ public class Main : MonoBehaviour
         cameraEntity.AddCamera(cam.transform);
         // The camera sits at z = -10 so it stays in front of the board plane at z = 0.
         cameraEntity.AddPosition(Vector3.zero + new Vector3(0f, 0f, -10f));
+        cameraEntity.AddOrthographic(cam.orthographicSize, 1f, 1f);
 
         ((AndroidStoreAdapter)GameServices.Store).Init();
     }
