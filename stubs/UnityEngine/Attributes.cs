@@ -5,6 +5,7 @@ namespace UnityEngine
 {
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
 
     public abstract class PropertyAttribute : Attribute { }
 

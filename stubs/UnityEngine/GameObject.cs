@@ -42,6 +42,13 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type componentType)
         {
+            // A [DisallowMultipleComponent] class (or subclass) is refused a second time, as Unity does.
+            for (Type t = componentType; t != null; t = t.BaseType)
+                if (t.IsDefined(typeof(DisallowMultipleComponent), false) && components.Exists(c => !c.destroyed && t.IsInstanceOfType(c)))
+                {
+                    Debug.LogError("Can't add component '" + componentType.Name + "' to " + name + ": it already has a " + t.Name);
+                    return null;
+                }
             foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var t in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
                     if (t != null && GetComponent(t) == null) AddComponent(t);

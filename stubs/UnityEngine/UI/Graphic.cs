@@ -1,6 +1,7 @@
 // stand-in for the Unity engine's UI: Graphic, Image and Text keep their colour, sprite and text.
 namespace UnityEngine.UI
 {
+    [DisallowMultipleComponent]
     public abstract class Graphic : MonoBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
