@@ -132,13 +132,13 @@ namespace Play
             StringBuilder ruler = new StringBuilder(new string(' ', 8 + columns + 6));
             for (int column = 0; column < columns; column++)
             {
-                if ((first + column) % 4 == 0)
+                if ((first + column) % 8 == 0)
                 {
                     string x = Format((first + column) * Cell);
                     ruler.Remove(8 + column, x.Length).Insert(8 + column, x);
                 }
             }
-            output.WriteLine("map: one character a " + Format(Cell) + " square of world space, x on the ruler, y at the left");
+            output.WriteLine("map: columns from x = " + Format(first * Cell) + " by " + Format(Cell) + ", rows at the y on the left");
             output.WriteLine(ruler.ToString().TrimEnd());
             for (int row = 0; row < rows; row++)
             {

@@ -10,9 +10,9 @@ namespace BrataRen.TenTenWorldTour.LevelEditor {
     /// </summary>
     public class LevelEditorMenu : Menu {
         public InputField levelIdField;
-        public InputField widthField;
-        public InputField heightField;
-        public Button createButton;
+        public InputField levelWidthField;
+        public InputField levelHeightField;
+        public Button createLevelButton;
         public ListController colorWeightList;
         public InputField colorField;
         public Button addColorButton;
@@ -20,7 +20,7 @@ namespace BrataRen.TenTenWorldTour.LevelEditor {
         private Dictionary<int, float> colorWeights = new Dictionary<int, float>();
 
         void Start() {
-            createButton.onClick.AddListener(OnCreateButtonClicked);
+            createLevelButton.onClick.AddListener(OnCreateLevelButtonClicked);
             addColorButton.onClick.AddListener(OnAddColorButtonClicked);
             LevelEditor.Instance.pieceWeights.Load(new Dictionary<string, float>(), colorWeights);
         }
@@ -29,9 +29,9 @@ namespace BrataRen.TenTenWorldTour.LevelEditor {
             return levelIdField.text;
         }
 
-        void OnCreateButtonClicked() {
+        void OnCreateLevelButtonClicked() {
             LevelEditor.Instance.pieceEditor.SetViewActive(false);
-            LevelEditor.Instance.CreateLevelEditor(int.Parse(widthField.text), int.Parse(heightField.text));
+            LevelEditor.Instance.CreateLevelEditor(int.Parse(levelWidthField.text), int.Parse(levelHeightField.text));
         }
 
         /// <summary>

@@ -6,17 +6,17 @@ namespace BrataRen.TenTenWorldTour.LevelEditor {
     /// Opens the piece grid at the typed size and hides the level grid.
     /// </summary>
     public class PieceEditorMenu : Menu {
-        public InputField widthField;
-        public InputField heightField;
-        public Button createButton;
+        public InputField pieceWidthField;
+        public InputField pieceHeightField;
+        public Button createPieceButton;
 
         void Start() {
-            createButton.onClick.AddListener(OnCreateButtonClicked);
+            createPieceButton.onClick.AddListener(OnCreatePieceButtonClicked);
         }
 
-        void OnCreateButtonClicked() {
+        void OnCreatePieceButtonClicked() {
             LevelEditor.Instance.levelEditor.SetViewActive(false);
-            LevelEditor.Instance.CreatePieceEditor(int.Parse(widthField.text), int.Parse(heightField.text));
+            LevelEditor.Instance.CreatePieceEditor(int.Parse(pieceWidthField.text), int.Parse(pieceHeightField.text));
         }
     }
 }
