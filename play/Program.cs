@@ -44,6 +44,8 @@ namespace Play
             }
             if (mode == "editor")
             {
+                // The editor's grid cells are one unit apart.
+                ScreenPrint.Cell = 0.5f;
                 Scene.BuildEditor();
             }
             else
@@ -81,6 +83,9 @@ namespace Play
                 case "tap" when words.Length == 2:
                     Tap(words[1], output);
                     break;
+                case "type" when words.Length >= 2:
+                    Type(words[1], string.Join(" ", words.Skip(2)), output);
+                    break;
                 case "touch" when Point(words, out Vector2 point):
                     Finger(point, LeanTouch.SimulateDown);
                     break;
@@ -100,7 +105,7 @@ namespace Play
                     ScreenPrint.Show(output);
                     break;
                 default:
-                    output.WriteLine("? unknown command: " + line.Trim() + " (frames N, tap NAME, touch X Y, drag X Y, release X Y, key K..., option NAME, show, quit)");
+                    output.WriteLine("? unknown command: " + line.Trim() + " (frames N, tap NAME, type NAME TEXT, touch X Y, drag X Y, release X Y, key K..., option NAME, show, quit)");
                     break;
             }
             return true;
@@ -108,7 +113,9 @@ namespace Play
 
         static void Tap(string name, TextWriter output)
         {
-            Button[] buttons = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.gameObject.name == name).ToArray();
+            // NAME may be qualified by its parents, e.g. CategoryList/Item0.
+            Button[] buttons = UnityEngine.Object.FindObjectsOfType<Button>()
+                .Where(b => ("/" + ScreenPrint.Path(b.transform)).EndsWith("/" + name)).ToArray();
             if (buttons.Length == 0)
             {
                 output.WriteLine("? no active button " + name);
@@ -122,6 +129,19 @@ namespace Play
                 return;
             }
             button.onClick.Invoke();
+        }
+
+        /// <summary>Types TEXT into the shown input field NAME, in place of what it held.</summary>
+        static void Type(string name, string text, TextWriter output)
+        {
+            InputField field = UnityEngine.Object.FindObjectsOfType<InputField>()
+                .LastOrDefault(f => ("/" + ScreenPrint.Path(f.transform)).EndsWith("/" + name));
+            if (field == null)
+            {
+                output.WriteLine("? no input field " + name);
+                return;
+            }
+            field.SimulateInput(text);
         }
 
         static bool Point(string[] words, out Vector2 point)

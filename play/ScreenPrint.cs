@@ -18,7 +18,8 @@ namespace Play
     /// </summary>
     public static class ScreenPrint
     {
-        const float Cell = 0.55f;
+        /// <summary>World units a character: the game's board cells are 1.1 apart.</summary>
+        public static float Cell = 0.55f;
         const string Letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
         public static void Show(TextWriter output)
@@ -47,7 +48,7 @@ namespace Play
                 .Select(t => (Path(t.Item1.transform), t.Item2));
         }
 
-        static string Path(Transform transform)
+        public static string Path(Transform transform)
         {
             List<string> names = new List<string>();
             for (; transform != null; transform = transform.parent)

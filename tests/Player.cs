@@ -77,6 +77,7 @@ namespace Game.Tests
                 Texts[line.Substring(2, colon - 2)] = line.Substring(colon + 2);
             }
             float firstX = float.Parse(lines[map].Split(' ')[5], CultureInfo.InvariantCulture);
+            float cell = float.Parse(lines[map].Split(' ')[7].TrimEnd(','), CultureInfo.InvariantCulture);
             foreach (string line in lines.Skip(map + 2).TakeWhile(l => l.Contains(" |")))
             {
                 float y = float.Parse(line.Substring(0, line.IndexOf(" |")), CultureInfo.InvariantCulture);
@@ -85,7 +86,7 @@ namespace Game.Tests
                 {
                     if (cells[i] != '.')
                     {
-                        Sprites.Add((firstX + i * 0.55f, y, legend[cells[i]].Item1, legend[cells[i]].Item2));
+                        Sprites.Add((firstX + i * cell, y, legend[cells[i]].Item1, legend[cells[i]].Item2));
                     }
                 }
             }

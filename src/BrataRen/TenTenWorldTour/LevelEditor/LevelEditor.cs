@@ -72,6 +72,12 @@ namespace BrataRen.TenTenWorldTour.LevelEditor {
                         game = new GameObject("Game");
                         game.AddComponent<GameController>();
                         game.AddComponent<InputController>();
+                        // The game's systems work on the camera entity that Main.StartGame makes in
+                        // the game.
+                        GameEntity cameraEntity = Contexts.sharedInstance.game.CreateEntity();
+                        cameraEntity.AddCamera(Camera.main.transform);
+                        cameraEntity.AddPosition(new Vector3(0, 0, -10));
+                        cameraEntity.AddOrthographic(Camera.main.orthographicSize, 1f, 1f);
                     }
                     Contexts.sharedInstance.game.CreateEntity().AddLoadLevelCommand(id);
                     Camera.main.orthographicSize = 14f;

@@ -20,6 +20,7 @@ namespace BrataRen.TenTenWorldTour.LevelEditor {
 
             for(int i = 0; i < count; i++) {
                 GameObject item = Instantiate(itemPrefab, transform);
+                item.name = itemPrefab.name + i;
                 item.SetActive(true);
                 items.Add(item);
                 onCreate(i, item);
