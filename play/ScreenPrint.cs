@@ -13,7 +13,7 @@ using UnityEngine.UI;
 namespace Play
 {
     /// <summary>
-    /// Prints the screen: the menus shown (topmost last), their buttons and texts, and a character
+    /// Prints the screen: the menus shown (topmost last), their buttons, texts and icons ([sprite]), and a character
     /// map of the sprites in the camera's view, one character a cell of world space.
     /// </summary>
     public static class ScreenPrint
@@ -42,7 +42,8 @@ namespace Play
         {
             IEnumerable<(Component, string)> texts = UnityEngine.Object.FindObjectsOfType<TMP_Text>().Select(t => ((Component)t, t.text))
                 .Concat(UnityEngine.Object.FindObjectsOfType<Text>().Select(t => ((Component)t, t.text)))
-                .Concat(UnityEngine.Object.FindObjectsOfType<InputField>().Select(t => ((Component)t, t.text)));
+                .Concat(UnityEngine.Object.FindObjectsOfType<InputField>().Select(t => ((Component)t, t.text)))
+                .Concat(UnityEngine.Object.FindObjectsOfType<Image>().Where(i => i.sprite != null).Select(i => ((Component)i, "[" + i.sprite.name + "]")));
             return texts.Where(t => !string.IsNullOrEmpty(t.Item2))
                 .OrderBy(t => Depth(t.Item1.transform))
                 .Select(t => (Path(t.Item1.transform), t.Item2));
@@ -139,7 +140,7 @@ namespace Play
                     ruler.Remove(8 + column, x.Length).Insert(8 + column, x);
                 }
             }
-            output.WriteLine("map: columns from x = " + Format(first * Cell) + " by " + Format(Cell) + ", rows at the y on the left");
+            output.WriteLine("map: columns from x = " + Format(first * Cell) + " by " + Format(Cell) + ", rows at the y on the left, background #" + Hex(camera.backgroundColor));
             output.WriteLine(ruler.ToString().TrimEnd());
             for (int row = 0; row < rows; row++)
             {

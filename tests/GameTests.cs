@@ -9,7 +9,7 @@ namespace Game.Tests
     {
         // With seed 1 the first tray holds: a 2-block column (x -3.6), a 3-block column whose two
         // lower blocks are blue (x 0) and a 3-block row whose two right blocks are blue (x 3.6).
-        public const string Play = "frames 30;tap playButton;frames 60";
+        public const string StartGame = "frames 30;tap playButton;frames 60";
         public const string RowToBoard = "touch 3.6 -7;drag -3.85 -1;release -3.85 -1;frames 30";
         public const string ColumnOnRow = "touch 0 -7;drag -3.85 0;release -3.85 0;frames 60";
 
@@ -27,7 +27,7 @@ namespace Game.Tests
         public void PlayLoadsTheDefaultLevelWithThreePiecesAndABanner()
         {
             using Player player = new Player();
-            Screen screen = player.Last(Play);
+            Screen screen = player.Last(StartGame);
             Assert.Equal(new[] { "InGameMenu" }, screen.Menus);
             Assert.Equal(100, screen.Board("NormalTile").Count);
             Assert.Empty(screen.Board());
@@ -40,7 +40,7 @@ namespace Game.Tests
         public void ADroppedPieceIsPlacedOnFreeCellsAndGoesBackWhereItDoesNotFit()
         {
             using Player player = new Player();
-            List<Screen> screens = player.Run(Play + ";" + RowToBoard + ";show;touch 0 -7;drag -3.85 -1;release -3.85 -1;frames 30;show"
+            List<Screen> screens = player.Run(StartGame + ";" + RowToBoard + ";show;touch 0 -7;drag -3.85 -1;release -3.85 -1;frames 30;show"
                 + ";touch 0 -7;drag 0 -12;release 0 -12;frames 30;show");
             Assert.Equal(3, screens[0].Board().Count);
             Assert.All(screens[0].Board(), b => Assert.Equal(1.1f, b.y));
@@ -55,7 +55,7 @@ namespace Game.Tests
         public void ThreeOrMoreJoinedBlocksOfOneColourClearAndScore()
         {
             using Player player = new Player();
-            List<Screen> screens = player.Run(Play + ";" + RowToBoard + ";" + ColumnOnRow + ";show;tap pause;frames 30;tap homeButton;frames 30;show");
+            List<Screen> screens = player.Run(StartGame + ";" + RowToBoard + ";" + ColumnOnRow + ";show;tap pause;frames 30;tap homeButton;frames 30;show");
             // 3 + 3 placed blocks, then the 4 joined blues clear: (4 - 2) * 3 = 6 more.
             Assert.Equal("12", screens[0].Text("InGameMenu/score"));
             Assert.Equal(2, screens[0].Board().Count);
@@ -66,7 +66,7 @@ namespace Game.Tests
         public void ThreeNewPiecesComeWhenTheTrayIsEmpty()
         {
             using Player player = new Player();
-            List<Screen> screens = player.Run(Play + ";" + RowToBoard + ";" + ColumnOnRow + ";touch -3.6 -7;drag 4.95 0;release 4.95 0;frames 5;show;frames 60;show");
+            List<Screen> screens = player.Run(StartGame + ";" + RowToBoard + ";" + ColumnOnRow + ";touch -3.6 -7;drag 4.95 0;release 4.95 0;frames 5;show;frames 60;show");
             Assert.Empty(screens[0].Tray);
             Assert.Equal(3, screens[1].Tray.Select(b => System.Math.Round(b.x / 3.6)).Distinct().Count());
         }
@@ -75,7 +75,7 @@ namespace Game.Tests
         public void WhenNoPieceFitsTheFailedPopupComesAndRetryOrHomeFollow()
         {
             using Player player = new Player();
-            List<Screen> screens = player.Run(Play + ";option FillBoard;frames 120;show;tap skipWithSuccessButton;frames 5;tap retryButton;frames 60;show"
+            List<Screen> screens = player.Run(StartGame + ";option FillBoard;frames 120;show;tap skipWithSuccessButton;frames 5;tap retryButton;frames 60;show"
                 + ";option FillBoard;frames 120;tap skipWithSuccessButton;frames 5;tap closeButton;frames 60;show");
             Assert.Equal(new[] { "InGameMenu", "FailedPopup" }, screens[0].Menus);
             Assert.Equal("interstitial", screens[0].Text("videoTypeText"));
@@ -89,7 +89,7 @@ namespace Game.Tests
         public void AGameInProgressComesBackAfterARestartButAFinishedOneDoesNot()
         {
             using Player player = new Player();
-            Screen before = player.Last(Play + ";" + RowToBoard);
+            Screen before = player.Last(StartGame + ";" + RowToBoard);
             Screen after = player.Last("frames 60");
             Assert.Equal(new[] { "InGameMenu" }, after.Menus);
             Assert.Equal(before.Board(), after.Board());
@@ -97,7 +97,7 @@ namespace Game.Tests
             Assert.Equal("3", after.Text("InGameMenu/score"));
 
             using Player other = new Player();
-            other.Run(Play + ";option FillBoard;frames 120");
+            other.Run(StartGame + ";option FillBoard;frames 120");
             Assert.Equal(new[] { "MainMenu" }, other.Last("frames 60").Menus);
         }
     }

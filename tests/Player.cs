@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Game.Tests
@@ -40,7 +41,8 @@ namespace Game.Tests
             Log = log.Result;
             Assert.Equal(0, process.ExitCode);
             Assert.DoesNotContain("[exception]", Log);
-            Replies.AddRange(output.Split('\n').Where(l => l.StartsWith("? ")));
+            // What a command answers outside the screens: "? ..." for a refusal, "NAME = value" for an option.
+            Replies.AddRange(output.Split('\n').Where(l => l.StartsWith("? ") || Regex.IsMatch(l, @"^\w+ = ")));
             return output.Split("menus: ").Skip(1).Select(s => new Screen("menus: " + s)).ToList();
         }
 

@@ -22,6 +22,8 @@ public class SettingsMenu : Menu {
     private Button supportButton;
     [SerializeField]
     private Button restorePurchaseButton;
+    [SerializeField]
+    private Button infoButton;
 
     [SerializeField]
     private Image soundIcon;
@@ -40,6 +42,7 @@ public class SettingsMenu : Menu {
         hapticButton.onClick.AddListener(OnClickHapticButton);
         supportButton.onClick.AddListener(OnClickContactUsButton);
         restorePurchaseButton.onClick.AddListener(OnClickRestorePurchaseButton);
+        infoButton.onClick.AddListener(OnClickInfoButton);
         // The restore button is wired up but hidden as soon as the menu starts.
         restorePurchaseButton.gameObject.SetActive(false);
     }
