@@ -55,11 +55,25 @@ namespace Play
             Host.Frame();
 
             string line;
-            while ((line = Console.ReadLine()) != null && Run(line, Console.Out))
+            while ((line = Console.ReadLine()) != null && RunLogged(line))
             {
             }
             Host.Quit();
             return 0;
+        }
+
+        /// <summary>What a command's handlers throw is logged and the program goes on, as the engine does.</summary>
+        static bool RunLogged(string line)
+        {
+            try
+            {
+                return Run(line, Console.Out);
+            }
+            catch (Exception exception)
+            {
+                Debug.LogException(exception);
+                return true;
+            }
         }
 
         /// <summary>Runs one command; false once the program should end.</summary>
