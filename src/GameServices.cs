@@ -15,15 +15,12 @@ using BrataRen.Framework.Services.Tutorial;
 using BrataRen.Framework.Services.User;
 
 /// <summary>
-/// The game's services. They are created, registered with the ServiceLocator, given their
-/// [ServiceDependency] fields, woken (Awake on each) and started (Start on each) by Initialize,
-/// which Main calls at start, or by the first use of a member where none exist yet (the level
-/// editor's play-test has no Main).
+/// The game's services: created once, registered with the ServiceLocator, given their
+/// [ServiceDependency] fields, then woken (Awake on each) and started (Start on each).
 /// </summary>
 public static class GameServices
 {
     private static List<IService> services;
-    private static bool createdByUse;
 
     private static IPersistencyService db;
     private static IAudioService audio;
@@ -51,44 +48,30 @@ public static class GameServices
     public static IAnalyticsService Analytics { get { EnsureInitialized(); return analytics; } }
     public static GDPRClientService GdprClientService { get { EnsureInitialized(); return gdprClientService; } }
 
-    /// <summary>
-    /// Creates the services anew (a restart), except those that a member's use has just brought
-    /// up before this call, which are kept.
-    /// </summary>
     public static void Initialize(Action onComplete)
     {
-        if (!createdByUse)
-        {
-            CreateServices();
-        }
-        createdByUse = false;
+        EnsureInitialized();
         if (onComplete != null)
         {
             onComplete();
         }
     }
 
+    /// <summary>
+    /// The members work before Initialize too: the level editor's play-test runs the game's
+    /// systems without Main's start.
+    /// </summary>
     private static void EnsureInitialized()
     {
         if (services == null)
         {
             CreateServices();
-            createdByUse = true;
         }
     }
 
-    /// <summary>
-    /// Without Main (the level editor) the Context is filled here, and DataProvider.Start is
-    /// skipped when the configs are already loaded.
-    /// </summary>
     private static void CreateServices()
     {
         services = new List<IService>();
-
-        if (!BrataRen.Framework.Context.Context.GetInstance().HasContext("AudioService"))
-        {
-            ContextInitializer.Initialize();
-        }
 
         db = Add<IPersistencyService>(new PersistencyService(new IDataStoreAdapter[] { new PlayerPrefsAdapter() }));
         audio = Add<IAudioService>(new AudioService());
@@ -115,6 +98,7 @@ public static class GameServices
         {
             service.Awake();
         }
+        // The level editor loads the configs itself before its play-test brings the services up.
         bool configsLoaded = Contexts.sharedInstance.config.hasConfig;
         foreach (IService service in services)
         {

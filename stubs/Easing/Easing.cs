@@ -8,7 +8,6 @@ public static class Easing
     {
         Linear,
         QuadraticEaseIn,
-        QuadraticEaseOut,
         QuadraticEaseInOut,
         QuarticEaseOut,
         BackEaseIn,
@@ -25,8 +24,6 @@ public static class Easing
         {
             case Functions.QuadraticEaseIn:
                 return p * p;
-            case Functions.QuadraticEaseOut:
-                return p * (2f - p);
             case Functions.QuadraticEaseInOut:
                 return p < 0.5f ? 2f * p * p : 1f - 2f * (1f - p) * (1f - p);
             case Functions.QuarticEaseOut:

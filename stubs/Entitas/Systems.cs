@@ -81,20 +81,6 @@ namespace Entitas {
             for (int i = 0; i < _systems.Count; i++) (_systems[i] as ITearDownSystem)?.TearDown();
         }
 
-        public void ActivateReactiveSystems() {
-            foreach (var s in _systems) {
-                if (s is Systems nested) nested.ActivateReactiveSystems();
-                else (s as IReactiveSystem)?.Activate();
-            }
-        }
-
-        public void DeactivateReactiveSystems() {
-            foreach (var s in _systems) {
-                if (s is Systems nested) nested.DeactivateReactiveSystems();
-                else (s as IReactiveSystem)?.Deactivate();
-            }
-        }
-
         public void ClearReactiveSystems() {
             foreach (var s in _systems) {
                 if (s is Systems nested) nested.ClearReactiveSystems();

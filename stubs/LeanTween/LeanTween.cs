@@ -6,12 +6,7 @@ using UnityEngine;
 public enum LeanTweenType
 {
     linear,
-    easeInQuad,
-    easeOutQuad,
-    easeInOutQuad,
-    easeOutQuart,
-    easeInBack,
-    easeOutBack
+    easeInOutQuad
 }
 
 public static class LeanTween
@@ -160,12 +155,7 @@ public static class LeanTween
     {
         switch (type)
         {
-            case LeanTweenType.easeInQuad: return Easing.Interpolate(p, Easing.Functions.QuadraticEaseIn);
-            case LeanTweenType.easeOutQuad: return Easing.Interpolate(p, Easing.Functions.QuadraticEaseOut);
             case LeanTweenType.easeInOutQuad: return Easing.Interpolate(p, Easing.Functions.QuadraticEaseInOut);
-            case LeanTweenType.easeOutQuart: return Easing.Interpolate(p, Easing.Functions.QuarticEaseOut);
-            case LeanTweenType.easeInBack: return Easing.Interpolate(p, Easing.Functions.BackEaseIn);
-            case LeanTweenType.easeOutBack: return Easing.Interpolate(p, Easing.Functions.BackEaseOut);
             default: return p;
         }
     }
