@@ -25,6 +25,8 @@ public class GameController : MonoBehaviour
         // creates services, has already run.
         _systems.Initialize();
         AnalyticsUtils.InitalizeConstantEvents();
+        // The save, read by the systems' Initialize, gives the create date the retention events count from.
+        AdjustEventUtils.OnLaunch();
     }
 
     void Update() {

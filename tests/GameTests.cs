@@ -34,6 +34,8 @@ namespace Game.Tests
             Assert.Equal(3, screen.Tray.Select(b => System.Math.Round(b.x / 3.6)).Distinct().Count());
             Assert.Equal("0", screen.Text("InGameMenu/score"));
             Assert.Equal("Test banner ad", screen.Text("BannerContainer/bannerText"));
+            // The configs, level, theme and prefabs all load: no error but the device id's.
+            Assert.DoesNotContain(player.Log.Split('\n'), l => l.StartsWith("[error]") && !l.Contains("IDFA"));
         }
 
         [Fact]
