@@ -15,8 +15,6 @@ namespace UnityEngine
         static string dataPath = "playdata";
         public static string PersistentDataPath { get { return Path.GetFullPath(dataPath); } set { dataPath = value; } }
         public static Vector3 MousePosition { get; set; }
-        public static string LastOpenedUrl { get; internal set; }
-        public static readonly List<Exception> Exceptions = new List<Exception>(); // thrown by messages/coroutines (logged, as Unity does)
 
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -57,12 +55,6 @@ namespace UnityEngine
         }
         static bool Live(MonoBehaviour b) { return !b.destroyed && b.started && b.onEnabled; }
 
-        public static void Pause(bool paused)
-        {
-            foreach (var b in behaviours.ToArray())
-                if (!b.destroyed && b.awoken && b.go.activeInHierarchy) Send(b, Msg.OnApplicationPause, paused);
-        }
-
         public static void Quit()
         {
             foreach (var b in behaviours.ToArray())
@@ -78,11 +70,9 @@ namespace UnityEngine
             behaviours.Clear();
             coroutines.Clear();
             pendingDestroy.Clear();
-            Exceptions.Clear();
             Time.Reset();
             Input.Reset();
             MousePosition = Vector3.zero;
-            LastOpenedUrl = null;
             PlayerPrefs.Unload();
             Resources.ClearCache();
         }
@@ -175,7 +165,7 @@ namespace UnityEngine
         }
 
         // ---- messages, found by reflection on public or private methods ----
-        internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy, OnApplicationPause, OnApplicationQuit }
+        internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy, OnApplicationQuit }
         static readonly Dictionary<Type, MethodInfo[]> messages = new Dictionary<Type, MethodInfo[]>();
         static readonly string[] names = Enum.GetNames(typeof(Msg));
 
@@ -187,18 +177,17 @@ namespace UnityEngine
             for (int i = 0; i < names.Length; i++)
                 for (var t = type; t != null && t != typeof(MonoBehaviour) && m[i] == null; t = t.BaseType)
                     m[i] = t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                        .FirstOrDefault(x => x.Name == names[i] && !x.IsGenericMethodDefinition && x.GetParameters().Length ==
-                            (i == (int)Msg.OnApplicationPause ? 1 : 0));
+                        .FirstOrDefault(x => x.Name == names[i] && !x.IsGenericMethodDefinition && x.GetParameters().Length == 0);
             return messages[type] = m;
         }
 
-        internal static void Send(MonoBehaviour b, Msg msg, object arg = null)
+        internal static void Send(MonoBehaviour b, Msg msg)
         {
             var mi = Messages(b.GetType())[(int)msg];
             if (mi == null) return;
             try
             {
-                var r = mi.Invoke(b, arg == null ? null : new[] { arg });
+                var r = mi.Invoke(b, null);
                 if (msg == Msg.Start && r is IEnumerator) StartCoroutine(b, (IEnumerator)r);
             }
             catch (TargetInvocationException e) { Report(e.InnerException); }
@@ -206,7 +195,6 @@ namespace UnityEngine
 
         internal static void Report(Exception e)
         {
-            Exceptions.Add(e);
             Debug.LogException(e);
         }
 
@@ -290,7 +278,6 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
         public static void OpenURL(string url)
         {
-            Host.LastOpenedUrl = url;
             Console.Error.WriteLine("[open-url] " + url);
         }
     }
