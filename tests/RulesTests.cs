@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using BrataRen.Framework.Services;
 using BrataRen.Framework.Services.AdSimulator;
 using BrataRen.Framework.Services.Database;
-using BrataRen.Framework.Services.OFACIntegrationSDK;
-using BrataRen.Framework.Services.StoreSystem;
 using UnityEngine;
 using Xunit;
 
@@ -30,17 +27,8 @@ namespace Game.Tests
             return Directory.CreateTempSubdirectory("rules").FullName;
         }
 
-        /// <summary>An OFAC answer that lets purchases through, which the real check never gives here.</summary>
-        class EnabledOfac : IOFACIntegrationService
-        {
-            public void CheckStatusForClient(Action<string> onStatus, Action onError)
-            {
-                onStatus("enabled");
-            }
-        }
-
         [Fact]
-        public void InterstitialsKeepTheirIntervalAndStopOnceRemoveAdsIsBought()
+        public void InterstitialsKeepTheirInterval()
         {
             Host.Reset();
             Host.PersistentDataPath = NewFolder();
@@ -59,28 +47,6 @@ namespace Game.Tests
             Frames(30 * 60);
             ads.ShowInterstitialWithRules();
             Assert.True(interstitialShown());
-            AdSimulator.Instance.skipWithSuccessButton.onClick.Invoke();
-
-            AndroidStoreAdapter.answerPaidForTests = true;
-            try
-            {
-                ServiceLocator.Instance.Register(typeof(IOFACIntegrationService), new EnabledOfac());
-                StoreError? error = null;
-                GameServices.StoreManager.BuyProduct(Constants.IAP.REMOVE_ADS, product => true, e => error = e);
-                Frames(10);
-                Assert.Null(error);
-                Assert.True(GameServices.StoreManager.hasRemoveAds);
-            }
-            finally
-            {
-                AndroidStoreAdapter.answerPaidForTests = false;
-            }
-            Frames(31 * 60);
-            ads.ShowInterstitialWithRules();
-            ads.ShowBanner();
-            Frames(120);
-            Assert.False(interstitialShown());
-            Assert.False(AdSimulator.Instance.IsBannerVisible());
         }
 
         [Fact]

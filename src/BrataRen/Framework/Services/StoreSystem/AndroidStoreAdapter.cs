@@ -12,12 +12,6 @@ namespace BrataRen.Framework.Services.StoreSystem
 	/// </summary>
 	public class AndroidStoreAdapter : IStore
 	{
-		/// <summary>
-		/// Test-only: a test sets it to have purchases and restores answered paid. Nothing else
-		/// sets it.
-		/// </summary>
-		public static bool answerPaidForTests = false;
-
 		public event Action<Product> OnPurchaseProduct;
 
 		private readonly Config config = new StoreConfig();
@@ -74,26 +68,13 @@ namespace BrataRen.Framework.Services.StoreSystem
 				onFail(didFetchProducts ? StoreError.PRODUCT_NOT_AVAILABLE : StoreError.PRODUCTS_NOT_FETCHED);
 				return;
 			}
-			if (!answerPaidForTests)
-			{
-				Debug.Log("[AndroidStoreAdapter] No billing here: purchase of " + id + " answered unpaid.");
-				onFail(StoreError.STORE_ERROR);
-				return;
-			}
-			onSuccess(product.Value);
+			Debug.Log("[AndroidStoreAdapter] No billing here: purchase of " + id + " answered unpaid.");
+			onFail(StoreError.STORE_ERROR);
 		}
 
-		/// <summary>
-		/// Paid (tests only), the owned products are the non-consumable ones.
-		/// </summary>
 		public void RestorePurchases(Action<bool, Product[]> onComplete)
 		{
-			if (!answerPaidForTests)
-			{
-				onComplete(false, null);
-				return;
-			}
-			onComplete(true, products.FindAll(p => !p.isConsumable).ToArray());
+			onComplete(false, null);
 		}
 	}
 }
