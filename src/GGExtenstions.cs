@@ -16,9 +16,8 @@ public static class GGExtenstions
             return default;
         }
 
-        // With three items, values under 0.25 pick 0, values over 0.75 pick 2, and the rest pick
-        // 1.
-        return items[Mathf.RoundToInt(Random.value * (itemsCount - 1))];
+        // The integer overload of Random.Range excludes the max, so each index is equally likely.
+        return items[Random.Range(0, itemsCount)];
     }
 
     public static T RandomItem<T>(params T[] items)

@@ -105,7 +105,9 @@ public class GenerateNewPiecesSystem : ReactiveSystem<GameEntity>
                     pieceId = GetRandomPiece();
                     break;
                 case "valid":
+                    // When no level piece fits, any level piece is drawn.
                     pieceId = GetRandomValidPiece();
+                    if (pieceId == string.Empty) pieceId = GetRandomPiece();
                     break;
                 default:
                     pieceId = pieceTrayEntity.predefinedTray.pieces[pos.x].id;

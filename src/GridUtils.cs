@@ -14,7 +14,7 @@ public static class GridUtils
                 + config.tileSize.x * 0.5f - GetBoardWidth(size, config) * 0.5f + config.origin.x;
                 
         var y = (config.tileSize.y + config.spacing) * position.y 
-                + config.tileSize.y * 0.5f - GetBoardHeight(size, config) * 0.5f - config.origin.y;
+                + config.tileSize.y * 0.5f - GetBoardHeight(size, config) * 0.5f + config.origin.y;
 
         return new Vector3(x, y, 0);
     }

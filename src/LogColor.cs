@@ -13,7 +13,7 @@ public static class LogColor
     public const string YELLOW		= "FFFF00";
     public const string GOLD		= "FFD700";
     public const string GREEN		= "00CD00";
-    public const string LIME		= "FFFF00";
+    public const string LIME		= "00FF00";
     public const string CYAN		= "00FFFF";
     public const string TEAL		= "008080";
     public const string DEEP_SKY_BLUE = "00BFFF";

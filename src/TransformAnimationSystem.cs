@@ -59,6 +59,7 @@ public class TransformAnimationSystem
 					// Clearing the reference stops every later frame from writing into a destroyed
 					// entity; this frame falls through to the null check below and writes nothing.
 					e.animation.entity = null;
+					entity = null;
 				}
 			}
 

@@ -76,6 +76,7 @@ public class TutorialSystem : IInitializeSystem, IExecuteSystem
             }
             else if (gameContext.hasGameSession && gameContext.gameSession.data.movesCount >= gameContext.pieceTrayEntity.grid.array.GetLength(0))
             {
+                EnableAllTiles();
                 gameContext.isTutorialEnabled = false;
                 PlayerUtils.SetTutorialCompleted(true);
             }

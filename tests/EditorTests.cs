@@ -24,7 +24,7 @@ namespace Game.Tests
         {
             using Player player = new Player();
             List<Screen> screens = player.Run(OpenLevelGrid + ";tap CategoryList/Item0;frames 2;tap ElementList/Item0;frames 2;touch 3 3;touch 4 3;touch 4 3;show"
-                + ";tap View(Clone)/removeButton;touch 3 3;touch 7 7;frames 2;type colorField 2;tap addColorButton;frames 2;show", "editor");
+                + ";tap View(Clone)/removeButton;touch 3 3;touch 7 7;frames 2;type colorField 2;tap addColorButton;frames 2;show;type ColorWeight0/weight -", "editor");
             Assert.Equal("normal_block", screens[0].Text("ElementList/Item0/Label"));
             Assert.Equal(98, screens[0].Sprites.Count(s => s.name == "Tile"));
             Assert.Equal(new[] { (3f, 3f), (4f, 3f) }, screens[0].Sprites.Where(s => s.name == "Block").Select(s => (s.x, s.y)));

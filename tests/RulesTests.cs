@@ -88,13 +88,17 @@ namespace Game.Tests
             db.Awake();
             db.SetInt("count", 5, true);
             db.SetBool("flag", true, true);
+            db.SetInt("level", 1);
+            db.SetString("level", "two", true);
             Assert.Equal("none", db.GetString("count", "none"));
+            Assert.Equal("two", db.GetString("level", "none"));
             Assert.Equal(0, db.GetInt("flag", 0));
 
             PersistencyService restarted = new PersistencyService(new IDataStoreAdapter[] { new PlayerPrefsAdapter() });
             restarted.Awake();
             Assert.Equal(5, restarted.GetInt("count", 0));
             Assert.True(restarted.GetBool("flag", false));
+            Assert.Equal("two", restarted.GetString("level", "none"));
         }
 
         [Fact]

@@ -103,15 +103,6 @@ namespace UnityEngine
         }
     }
 
-    public struct SortingLayer
-    {
-        // only the default layer exists, whose value is 0
-        public static int GetLayerValueFromID(int id)
-        {
-            return 0;
-        }
-    }
-
     public class Material : Object
     {
     }

@@ -174,25 +174,36 @@ namespace BrataRen.MenuSystem
             }
             Dequeue(requestedMenu);
             // With no popup left after removal, the current screen is the one revealed; if no
-            // screen was ever presented this is null.
+            // screen was ever presented this is null and nothing is revealed.
             var menuToBeRevealed = currentMenu;
             if(popups.Count > 0)
             {
                 menuToBeRevealed = popups.Last();
             }
-            menuToBeRevealed.OnWillBeRevealed();
+            if(menuToBeRevealed != null)
+            {
+                menuToBeRevealed.OnWillBeRevealed();
+            }
             requestedMenu.OnWillDisappear(() =>
             {
-                menuToBeRevealed.OnIsRevealed();
+                if(menuToBeRevealed != null)
+                {
+                    menuToBeRevealed.OnIsRevealed();
+                }
             });
         }
         public void CloseAll()
         {
-            // Popups are hidden but stay in the list, so GetPresentingPopup still returns the last
-            // one afterwards.
+            // Popups are hidden and leave the list, and the current screen is revealed.
             foreach (Menu menu in popups)
             {
                 menu.OnWillDisappear(null);
+            }
+            popups.Clear();
+            if(currentMenu != null)
+            {
+                currentMenu.OnWillBeRevealed();
+                currentMenu.OnIsRevealed();
             }
         }
 

@@ -17,9 +17,10 @@ namespace BrataRen.TenTenWorldTour.LevelEditor {
             this.weight.text = weight.ToString();
             this.weight.onValueChanged.AddListener(
                 (s) => {
-                    // Typing text that does not parse, including an empty string or a lone minus
-                    // sign, throws inside the listener.
-                    onWeightValueChanged(id, float.Parse(s));
+                    // Text that does not parse yet, such as an empty string or a lone minus sign,
+                    // leaves the weight as it was.
+                    float value;
+                    if (float.TryParse(s, out value)) onWeightValueChanged(id, value);
                 }
             );
 

@@ -63,7 +63,7 @@ namespace BrataRen.Framework.Services.AdSimulator
         canvas.worldCamera = Camera.main;
         // This needs a scene object named "Canvas"; the simulator copies its sorting layer and
         // draws on top with order 9999.
-        canvas.sortingLayerID = SortingLayer.GetLayerValueFromID(GameObject.Find("Canvas").GetComponent<Canvas>().sortingLayerID);
+        canvas.sortingLayerID = GameObject.Find("Canvas").GetComponent<Canvas>().sortingLayerID;
         canvas.sortingOrder = 9999;
         simulator = newSimulator.GetComponent<AdSimulator>();
       }

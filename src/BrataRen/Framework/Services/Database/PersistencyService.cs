@@ -220,6 +220,19 @@ namespace BrataRen.Framework.Services.Database
             return null;
         }
 
+        /// <summary>
+        /// Drops the key from the bucket that holds it, so a key stored under a new type lives
+        /// under that type only.
+        /// </summary>
+        private void RemoveCachedKey(object key)
+        {
+            Type type = GetTypeForKey(key);
+            if (type != null)
+            {
+                localCache[type].Remove(key);
+            }
+        }
+
         private delegate bool DataInconsistencyDelegate(IDataStoreAdapterFuture adapterFuture);
 
         /// <summary>
@@ -302,6 +315,7 @@ namespace BrataRen.Framework.Services.Database
         /// </summary>
         public void SetFloat(object key, float valueToSet, bool flush = false)
         {
+            RemoveCachedKey(key);
             localCache[typeof(float)][key] = valueToSet;
             foreach (IDataStoreAdapter adapter in adapters)
             {
@@ -314,6 +328,7 @@ namespace BrataRen.Framework.Services.Database
 
         public void SetLong(object key, long valueToSet, bool flush = false)
         {
+            RemoveCachedKey(key);
             localCache[typeof(long)][key] = valueToSet;
             foreach (IDataStoreAdapter adapter in adapters)
             {
@@ -326,6 +341,7 @@ namespace BrataRen.Framework.Services.Database
 
         public void SetInt(object key, int valueToSet, bool flush = false)
         {
+            RemoveCachedKey(key);
             localCache[typeof(int)][key] = valueToSet;
             foreach (IDataStoreAdapter adapter in adapters)
             {
@@ -338,6 +354,7 @@ namespace BrataRen.Framework.Services.Database
 
         public void SetString(object key, string valueToSet, bool flush = false)
         {
+            RemoveCachedKey(key);
             localCache[typeof(string)][key] = valueToSet;
             foreach (IDataStoreAdapter adapter in adapters)
             {
@@ -350,6 +367,7 @@ namespace BrataRen.Framework.Services.Database
 
         public void SetBool(object key, bool valueToSet, bool flush = false)
         {
+            RemoveCachedKey(key);
             localCache[typeof(bool)][key] = valueToSet;
             foreach (IDataStoreAdapter adapter in adapters)
             {
@@ -442,6 +460,7 @@ namespace BrataRen.Framework.Services.Database
                 // listeners.
                 Type t = value.GetType();
                 CheckType(t);
+                RemoveCachedKey(key);
                 localCache[t][key] = value;
                 foreach (IDataStoreAdapter adapter in adapters) adapter[key] = value;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Prime31;
 
 namespace BrataRen.Framework.Services.StoreSystem
@@ -55,11 +56,12 @@ namespace BrataRen.Framework.Services.StoreSystem
 		
 			Product? otherProduct = obj as Product?;
 			if (otherProduct != null) {
-				// A price text that does not parse compares as 0.
+				// Currency symbols and codes are dropped before parsing; a price text that still
+				// does not parse compares as 0.
 				float priceFloat = 0f;
-				float.TryParse(this.priceText, out priceFloat);
+				float.TryParse(Regex.Replace(this.priceText, @"[^\d.,]", string.Empty), out priceFloat);
 				float otherPriceFloat = 0f;
-				float.TryParse(otherProduct.Value.priceText, out otherPriceFloat);
+				float.TryParse(Regex.Replace(otherProduct.Value.priceText, @"[^\d.,]", string.Empty), out otherPriceFloat);
 				return priceFloat.CompareTo(otherPriceFloat);
 			} else {
 				throw new ArgumentException("IComparable: Object is not a Product");

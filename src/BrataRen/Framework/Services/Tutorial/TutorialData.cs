@@ -89,6 +89,7 @@ namespace BrataRen.Framework.Services.Tutorial
 		public TutorialStepData()
 		{
 			nbImage = new ImageData();
+			nbText = new TextData();
 			dImage = new ImageData();
 			hlTransform = new TransfomData();
 			hImageData = new ImageData();
@@ -125,7 +126,7 @@ namespace BrataRen.Framework.Services.Tutorial
 				newCopy.animationDatas[i] = this.animationDatas[i].ShallowCopy();
 			}
 			
-			// nbText is not re-copied, so the copy and the source still share that one TextData.
+			newCopy.nbText = this.nbText.ShallowCopy();
 			newCopy.imageData = this.imageData.ShallowCopy();
 			newCopy.videoData = this.videoData.ShallowCopy();
 			newCopy.dImage = this.dImage.ShallowCopy();

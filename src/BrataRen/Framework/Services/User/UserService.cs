@@ -31,7 +31,7 @@ namespace BrataRen.Framework.Services.User
             
             // The ID is stored in the shared context so other code can read it by the key
             // "ctx/coreapp"/"userid".
-            BrataRen.Framework.Context.Context.GetInstance().PutData("ctx/coreapp", "userid", userID, false);
+            BrataRen.Framework.Context.Context.GetInstance().PutData("ctx/coreapp", "userid", GetUserID(), false);
         }
 
         public void Destroy()
