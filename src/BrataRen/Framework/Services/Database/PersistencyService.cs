@@ -381,12 +381,7 @@ namespace BrataRen.Framework.Services.Database
         public void Remove(object key)
         {
             // A key that is missing locally is still removed from every adapter.
-            Type t = GetTypeForKey(key);
-
-            if (t != null)
-            {
-                localCache[t].Remove(key);
-            }
+            RemoveCachedKey(key);
             foreach (IDataStoreAdapter adapter in adapters)
             {
                 ExecDbMethod(adapter, (IDataStoreAdapter i_adapter) => {
