@@ -252,8 +252,11 @@ public class ObjectPool
                     {
                         CreateGameObject();
                         // We are just re-using the code here.
-                        item = gameObjectList[gameObjectList.Count - 1];
-                        gameObjectList.RemoveAt(gameObjectList.Count - 1);
+                        if (gameObjectList.Count > 0)
+                        {
+                            item = gameObjectList[gameObjectList.Count - 1];
+                            gameObjectList.RemoveAt(gameObjectList.Count - 1);
+                        }
                     }
                 }
             }

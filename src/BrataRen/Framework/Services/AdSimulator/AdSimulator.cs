@@ -193,8 +193,8 @@ namespace BrataRen.Framework.Services.AdSimulator
         // loading.
         while (true)
         {
-          yield return new WaitForSeconds(0.5f);
           InterstitialFillTimer += 0.5f;
+          yield return new WaitForSeconds(0.5f);
           if (InterstitialFillTimer > InterstitialFillDuration)
           {
             // Resetting the timer to zero ends the loading state the adapter checks for.
@@ -217,8 +217,8 @@ namespace BrataRen.Framework.Services.AdSimulator
       {
         while (true)
         {
-          yield return new WaitForSeconds(0.5f);
           RewardedFillTimer += 0.5f;
+          yield return new WaitForSeconds(0.5f);
           if (RewardedFillTimer > RewardedFillDuration)
           {
             RewardedFillTimer = 0;

@@ -122,7 +122,7 @@ namespace BrataRen.Framework.Services.AdSimulator
     }
 
     /// <summary>
-    /// Loading is worked out from the fill timer, which is above zero only between fill ticks.
+    /// Loading is worked out from the fill timer, which is above zero from the request until the fill.
     /// </summary>
     public bool IsRewardedVideoLoading(string infoId)
     {
@@ -146,8 +146,6 @@ namespace BrataRen.Framework.Services.AdSimulator
     {
       Log("Hiding banner");
       simulator.HideBanner();
-      // simulator.HideBanner already fires BANNER_DISMISSED, so listeners get this event twice.
-      FireListeners(AdEvent.BANNER_DISMISSED, null);
     }
 
     public bool IsBannerShown()

@@ -31,8 +31,11 @@ namespace BrataRen.Framework.Services.Firebase {
             // ContinueWith may run off the main thread, so listeners can fire on a worker thread
             // and must not touch Unity objects directly.
             FirebaseApp.CheckAndFixDependenciesAsync().ContinueWith(task => {
-                // task.Result rethrows if the check itself faulted, and in that case neither event
-                // fires.
+                // A faulted check has no status to read; its error goes out as InitializationError.
+                if (task.IsFaulted) {
+                    _broadcaster.FireListeners(FirebaseEventType.InitializationError, new FirebaseInitializationErrorEvent(task.Exception.GetBaseException().Message));
+                    return;
+                }
                 DependencyStatus dependencyStatus = task.Result;
 
                 if (dependencyStatus == DependencyStatus.Available) {
