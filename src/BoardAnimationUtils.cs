@@ -42,11 +42,11 @@ public static class BoardAnimationUtils
 
         if (entity.parentGrid.value.Equals(gameContext.boardEntity))
         {
-            entity.CreateScaleAnimation(Vector3.one * 0.92f, Vector3.one, 0.15f);
+            entity.CreateScaleAnimation(Vector3.one * Constants.Game.SELECTED_PIECE_BLOCK_SCALE, Vector3.one, Constants.Animation.PLACED_DURATION);
         }
     }
 
-    public static void MecanimDestroyedAnimation(GameEntity entity, string triggerKey = "DestroyBlock", float duration = 0.25f)
+    public static void MecanimDestroyedAnimation(GameEntity entity, string triggerKey = "DestroyBlock", float duration = Constants.Animation.DESTROYED_DURATION)
     {
         // Destroy-on-complete is true, so the entity is removed once the 0.25 second trigger
         // window ends.
@@ -56,6 +56,6 @@ public static class BoardAnimationUtils
     public static void DestroyedAnimation(GameEntity entity)
     {
         // Scales to zero with a back ease-in and destroys the entity when done.
-        entity.CreateScaleAnimation(Vector3.one, new Vector3(0, 0, 0), 0.25f, 0, false, true, null, Easing.Functions.BackEaseIn);
+        entity.CreateScaleAnimation(Vector3.one, new Vector3(0, 0, 0), Constants.Animation.DESTROYED_DURATION, 0, false, true, null, Easing.Functions.BackEaseIn);
     }
 }

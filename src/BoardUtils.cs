@@ -59,7 +59,7 @@ public static class BoardUtils
     /// </summary>
     /// <param name="gameContext">Game context.</param>
     /// <param name="newBlocks">New blocks.</param>
-    public static void AddPlaceBlocksCommand(GameContext gameContext, List<GameEntity> newBlocks, float duration = 0.15f)
+    public static void AddPlaceBlocksCommand(GameContext gameContext, List<GameEntity> newBlocks, float duration = Constants.Animation.PLACED_DURATION)
     {
         // Empty lists queue nothing and log nothing.
         if (newBlocks.Count <= 0) { return; }

@@ -48,7 +48,7 @@ public class ClearBoardSystem : ReactiveSystem<GameEntity>
 
                 var matches = GridUtils.SearchMatch(gameContext.boardEntity.grid.array, entity.gridPosition.value,
                     IsMatch, false);
-                if (matches.Count >= 3)
+                if (matches.Count >= Constants.Game.COLOR_MATCH_AMOUNT)
                 {
                     foreach (var pos in matches)
                     {

@@ -108,7 +108,7 @@ public class ControlPiecePlacementSystem : ReactiveSystem<GameEntity>
                 entity.ReplaceScale(UnityEngine.Vector3.one);
             }
 
-            entity.CreateScaleAnimation(entity.scale.value, UnityEngine.Vector3.one * 0.6f, 0.1f, 0f, false, false, null,
+            entity.CreateScaleAnimation(entity.scale.value, UnityEngine.Vector3.one * Constants.Game.PIECE_SCALE, 0.1f, 0f, false, false, null,
                 Easing.Functions.BackEaseOut);
 
             GameEntity[,] grid = entity.grid.array;

@@ -114,7 +114,7 @@ public class EntityService
 		pieceEntity.canCollide = true;
 		pieceEntity.canDrag = true;
 		// Pieces are shown at 0.6 scale in the tray.
-		pieceEntity.AddScale(Vector3.one * 0.6f);
+		pieceEntity.AddScale(Vector3.one * Constants.Game.PIECE_SCALE);
 		pieceEntity.AddGridPosition(gridPos);
 		pieceEntity.AddParentGrid(trayEntity);
 		IntVector2 itemSize = new IntVector2(trayEntity.grid.array.GetLength(0), trayEntity.grid.array.GetLength(1));

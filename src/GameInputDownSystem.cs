@@ -36,7 +36,7 @@ public class GameInputDownSystem : ReactiveSystem<InputEntity>
                 {
                     raycastEntities[0].RemoveAnimatingEntity();
                     // Snaps to tray scale 0.6 so the grow to full size starts consistently.
-                    raycastEntities[0].ReplaceScale(Vector3.one * 0.6f);
+                    raycastEntities[0].ReplaceScale(Vector3.one * Constants.Game.PIECE_SCALE);
                 }
                 
                 raycastEntities[0].CreateScaleAnimation(raycastEntities[0].scale.value, Vector3.one, 0.2f, 0f,false, false, null,
@@ -54,7 +54,7 @@ public class GameInputDownSystem : ReactiveSystem<InputEntity>
                         {
                             // Blocks shrink slightly inside the enlarged piece, leaving visible
                             // gaps.
-                            c.ReplaceScale(Vector3.one * 0.92f);
+                            c.ReplaceScale(Vector3.one * Constants.Game.SELECTED_PIECE_BLOCK_SCALE);
                         }
                     }
                 }

@@ -67,8 +67,8 @@ public class GameInputDragSystem : ReactiveSystem<InputEntity>
 
         Vector3 shiftValue = new Vector3(
             selectedEntityConfig.gridConfig.tileSize.x/4f,
-             selectedEntityConfig.gridConfig.tileSize.y + selectedEntityConfig.gridConfig.tileSize.y * selectedEntity.grid.array.GetLength(1) * 0.6f
-            * (gameContext.cameraEntity.orthographic.size / 10.3f)
+             selectedEntityConfig.gridConfig.tileSize.y + selectedEntityConfig.gridConfig.tileSize.y * selectedEntity.grid.array.GetLength(1) * Constants.Game.PIECE_SCALE
+            * (gameContext.cameraEntity.orthographic.size / Constants.Game.BASE_CAMERA_ORTOGRAPHIC_SIZE)
             );
         pos = entity.inputDrag.value;
         return shiftValue;

@@ -70,7 +70,7 @@ public class HealthSystem : ReactiveSystem<GameEntity>
             IntVector2 damagedPosition = blockEntity.gridPosition.value - blockEntity.damagedPosition.value;
             int distance = Mathf.Abs(damagedPosition.x) + Mathf.Abs(damagedPosition.y);
 
-            delay = distance * 0.05f;
+            delay = distance * Constants.Animation.SQUARE_DELAY;
 
             // Cleared so a later damage pass does not reuse a stale origin.
             blockEntity.RemoveDamagedPosition();

@@ -145,13 +145,13 @@ public class LoadLevelSystem : IInitializeSystem, IExecuteSystem
 
         // Boards up to 10 cells on their longer side use the default camera size; each extra cell
         // adds one tile width. With a 12-wide board and tile width 1, the size is 10.3 + 2 = 12.3.
-        float defaultSize = 10.3f;
+        float defaultSize = Constants.Game.BASE_CAMERA_ORTOGRAPHIC_SIZE;
         IntVector2 boardSize = tileConfig.size;
         int maxSize = Mathf.Max(boardSize.x, boardSize.y);
 
         ConfigEntity boardConfigEntity = ConfigManager.GetConfigEntity("board");
 
-        float increase = maxSize > 10 ? maxSize - 10 : 0;
+        float increase = maxSize > Constants.Game.BASE_GRID_SIZE ? maxSize - Constants.Game.BASE_GRID_SIZE : 0;
         float sizeChange = increase * boardConfigEntity.gridConfig.tileSize.x;
         float camSize = defaultSize + sizeChange;
 

@@ -121,7 +121,7 @@ public class Main : MonoBehaviour
             return;
 
         // The rating prompt waits until at least 31 games are played, and is then shown once only.
-        if (PlayerUtils.GamesPlayed < 31)
+        if (PlayerUtils.GamesPlayed < Constants.Game.RATE_US_POPUP_DISPLAY_COUNT)
             return;
 
         // The flag is set before the popup appears, so it is never shown a second time.

@@ -39,7 +39,7 @@ public class PiecePlacementSystem : ReactiveSystem<GameEntity>
 
             PlacePiece(entity.placePieceCommand.value, blocks);
 
-            BoardUtils.AddPlaceBlocksCommand(gameContext, blocks, 0.15f);
+            BoardUtils.AddPlaceBlocksCommand(gameContext, blocks, Constants.Animation.PLACED_DURATION);
 
             gameContext.gameSession.data.movesCount++;
         }

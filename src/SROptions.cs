@@ -98,7 +98,7 @@ public class SROptions
 
         // All new blocks go in one command after the loop; on a full board the list is empty but
         // still passed.
-        BoardUtils.AddPlaceBlocksCommand(game, addedBlocks, 0.15f);
+        BoardUtils.AddPlaceBlocksCommand(game, addedBlocks, Constants.Animation.PLACED_DURATION);
     }
 
     [System.ComponentModel.Category("Haptics")]
