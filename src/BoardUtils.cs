@@ -282,7 +282,7 @@ public static class BoardUtils
                 }
             }
         }
-        Dbg.Log($"Board Fill Ratio {occupiedTileCount} : {totalTileCount} = {(float)occupiedTileCount / (float)totalTileCount}");
-        return (float)occupiedTileCount / (float)totalTileCount;
+        Dbg.Log($"Board Fill Ratio {occupiedTileCount} : {totalTileCount} = {(float)occupiedTileCount / totalTileCount}");
+        return (float)occupiedTileCount / totalTileCount;
     }
 }

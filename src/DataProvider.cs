@@ -33,8 +33,7 @@ public class DataProvider : IProvider, IService
     private T LoadTextAsset<T>(string path)
     {
         TextAsset textAsset = Resources.Load<TextAsset>(path);
-        T deserializedResult = JsonConvert.DeserializeObject<T>(textAsset.text);
-        return deserializedResult;
+        return JsonConvert.DeserializeObject<T>(textAsset.text);
     }
 
     public void SaveGame()

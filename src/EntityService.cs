@@ -160,7 +160,7 @@ public class EntityService
 			if (block != null)
 			{
 				int colorId = colorIndex < colors.Count ? colors[colorIndex] : 0;
-				GameEntity gameEntity = EntityService.singleton.CreateBlock(pieceEntity, block.type, block.position, colorId);
+				EntityService.singleton.CreateBlock(pieceEntity, block.type, block.position, colorId);
 				colorIndex++;
 			}
 		}

@@ -14,8 +14,7 @@ public class GameElementViewController : ViewController, IPositionListener, ISca
         // Reads the entity link on every call, so it is only valid while the object is linked.
         get
         {
-            var entity = (GameEntity)gameObject.GetEntityLink().entity;
-            return entity;
+            return (GameEntity)gameObject.GetEntityLink().entity;
         }
     }
 

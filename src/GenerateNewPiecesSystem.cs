@@ -129,10 +129,8 @@ public class GenerateNewPiecesSystem : ReactiveSystem<GameEntity>
         {
             colors = GetRandomBlockColors(pieceId);
         }
-        GameEntity e = EntityService.singleton.CreatePiece(configEntity, gameContext.pieceTrayEntity,
+        return EntityService.singleton.CreatePiece(configEntity, gameContext.pieceTrayEntity,
             new IntVector2(pos.x, pos.y), colors, rotation);
-        
-        return e;
     }
 
     string GetRandomPiece()

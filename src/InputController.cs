@@ -95,10 +95,10 @@ public class InputController : MonoBehaviour {
         if (finger != inputFinger)
             return;
 
-        Vector3 startPos = Camera.main.ScreenToWorldPoint(finger.ScreenPosition);
-        startPos.z = 0;
+        Vector3 endPos = Camera.main.ScreenToWorldPoint(finger.ScreenPosition);
+        endPos.z = 0;
 
-        inputContext.CreateEntity().AddInputUp(startPos);
+        inputContext.CreateEntity().AddInputUp(endPos);
         // Clearing the tracked finger lets the next finger down take over.
         inputFinger = null;
 

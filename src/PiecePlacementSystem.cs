@@ -111,9 +111,9 @@ public class PiecePlacementSystem : ReactiveSystem<GameEntity>
             }
 
             IntVector2 blockPosition = blockEntity.gridPosition.value;
-            GameEntity[,] pieceTray = blockEntity.parentGrid.value.grid.array;
+            GameEntity[,] pieceGrid = blockEntity.parentGrid.value.grid.array;
             // The block is cleared from its piece grid before it is re-parented to the board grid.
-            pieceTray[blockPosition.x, blockPosition.y] = null;
+            pieceGrid[blockPosition.x, blockPosition.y] = null;
 
             IntVector2 tilePosition = entity.gridPosition.value;
             blockEntity.ReplacePosition(entity.position.value);

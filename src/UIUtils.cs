@@ -155,8 +155,7 @@ public static class UIUtils
 		// midpoint (2,1) becomes about (1.55,1.89).
 		midPoint += (curveDirection < 1) ?  perpRotation1 : perpRotation2;
 
-		LTBezierPath p = new LTBezierPath(new Vector3[] { startPoint, midPoint, midPoint, endPoint});
-		return p;
+		return new LTBezierPath(new Vector3[] { startPoint, midPoint, midPoint, endPoint});
 	}
 
 	public static string GetStoreErrorMessage(StoreError error)

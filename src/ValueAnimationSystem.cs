@@ -33,7 +33,7 @@ public class ValueAnimationSystem
 		foreach (var e in entities)
 		{
 			// Calculate percentage
-			float n = (float)e.animation.currDuration / e.animation.duration;
+			float n = e.animation.currDuration / e.animation.duration;
 			// Starting at "to" means the final frame, with n at or past 1, always reports the
 			// exact target with no easing error.
 			float v = e.valueAnimation.to;

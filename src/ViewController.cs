@@ -7,7 +7,6 @@ public class ViewController : MonoBehaviour, IView {
 		// Links the GameObject to the entity, which lets view code find its entity through the
 		// GameObject.
 		gameObject.Link(entity, context);
-		var gameEntity = (GameEntity)entity;
 
     }
 
