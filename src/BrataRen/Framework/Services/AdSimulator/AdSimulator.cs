@@ -46,7 +46,7 @@ namespace BrataRen.Framework.Services.AdSimulator
     public float RewardedTimer;
     public bool isRewardedReady;
 
-    private bool reloadIntersititialAfterDismiss;
+    private bool reloadInterstitialAfterDismiss;
     private bool reloadRewardedAfterDismiss;
     AdSimulatorAdapter adapter;
 
@@ -137,7 +137,7 @@ namespace BrataRen.Framework.Services.AdSimulator
       {
         adapter.FireListeners(AdEvent.INTERSTITIAL_SHOWN, null);
         // Stored per ad type so CloseFullScreenAd knows whether to start a new fill.
-        reloadIntersititialAfterDismiss = reloadAfterDismiss;
+        reloadInterstitialAfterDismiss = reloadAfterDismiss;
       } else
       {
         adapter.FireListeners(AdEvent.REWARDED_SHOWN, null);
@@ -160,8 +160,8 @@ namespace BrataRen.Framework.Services.AdSimulator
         adapter.FireListeners(AdEvent.INTERSTITIAL_DISMISSED, null);
         InterstitialTimer = 0;
         isInterstitialReady = false;
-        if(reloadIntersititialAfterDismiss)
-          StartCoroutine(PrepareIntersitital());
+        if(reloadInterstitialAfterDismiss)
+          StartCoroutine(PrepareInterstitial());
       } else
       {
         adapter.FireListeners(AdEvent.REWARDED_DISMISSED, null);
@@ -185,7 +185,7 @@ namespace BrataRen.Framework.Services.AdSimulator
     /// Fill time is counted in 0.5 s steps and must exceed the duration. For example, with a
     /// duration of 2 the ad loads after 2.5 s.
     /// </summary>
-    public IEnumerator PrepareIntersitital()
+    public IEnumerator PrepareInterstitial()
     {
       if (canFillIntersitial)
       {

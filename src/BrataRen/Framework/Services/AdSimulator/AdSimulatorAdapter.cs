@@ -178,7 +178,7 @@ namespace BrataRen.Framework.Services.AdSimulator
       if (IsInterstitialLoaded(infoId)) return;
       if (IsInterstitialLoading(infoId)) return;
       Log("Preparing interstitial video!");
-      simulator.StartCoroutine(simulator.PrepareIntersitital());
+      simulator.StartCoroutine(simulator.PrepareInterstitial());
     }
 
     public bool IsInterstitialLoaded(string infoId)
