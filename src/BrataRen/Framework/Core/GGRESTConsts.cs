@@ -32,7 +32,7 @@ namespace BrataRen.Framework.Core
 			/// <summary>
 			/// Common codes run consecutively from 10000, so new ones belong after 10008.
 			/// </summary>
-			public const int UNKNWOWN = 10000;
+			public const int UNKNOWN = 10000;
 			public const int NOT_FOUND = 10001;
 			public const int UNDER_MAINTENANCE = 10002;
 			public const int COULD_NOT_CREATE_RESPONSE = 10003;

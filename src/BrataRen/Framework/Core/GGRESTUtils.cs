@@ -7,7 +7,7 @@ namespace BrataRen.Framework.Core
 	{
 		/// <summary>
 		/// Reads the error the server sent; without one (a timeout, an unreadable body) the code is
-		/// UNKNWOWN and the message says what failed.
+		/// UNKNOWN and the message says what failed.
 		/// </summary>
 		public static GGRESTErrorResponse ParseErrorResponse(string i_responseText, HttpError i_error, string i_errorPayload)
 		{
@@ -21,7 +21,7 @@ namespace BrataRen.Framework.Core
 			}
 			if (response == null)
 			{
-				response = new GGRESTErrorResponse { code = GGRESTConsts.CommonResponseCodes.UNKNWOWN, message = i_error + ": " + i_errorPayload };
+				response = new GGRESTErrorResponse { code = GGRESTConsts.CommonResponseCodes.UNKNOWN, message = i_error + ": " + i_errorPayload };
 			}
 			response.status = GGRESTConsts.PAYLOAD_KEY__RESPONSE_STATUS__ERROR;
 			return response;

@@ -82,7 +82,7 @@ namespace BrataRen.Framework.Services.Analytics
 
     #region Helpers
 
-    protected readonly string CONTEXT_DOES_NOT_CONTAIN_MANDOTARY_X = "The context does not contain mandotary property '{0}'. Analytics Service will not be initialized.";
+    protected readonly string CONTEXT_DOES_NOT_CONTAIN_MANDATORY_X = "The context does not contain mandotary property '{0}'. Analytics Service will not be initialized.";
 
     protected readonly string CONTEXT_DOES_NOT_CONTAIN_A_VALID_X_TYPE_Y =
       "The context does not contain a valid {0}. It should be type of {1}.";
@@ -99,7 +99,7 @@ namespace BrataRen.Framework.Services.Analytics
       {
         if (CheckOption(i_options, ConfigOptions.Required))
         {
-          logger.Critical(string.Format(CONTEXT_DOES_NOT_CONTAIN_MANDOTARY_X, i_contextKey));
+          logger.Critical(string.Format(CONTEXT_DOES_NOT_CONTAIN_MANDATORY_X, i_contextKey));
           return false;
         }
 
@@ -131,7 +131,7 @@ namespace BrataRen.Framework.Services.Analytics
       {
         if (CheckOption(i_options, ConfigOptions.Required))
         {
-          logger.Critical(string.Format(CONTEXT_DOES_NOT_CONTAIN_MANDOTARY_X, i_contextKey));
+          logger.Critical(string.Format(CONTEXT_DOES_NOT_CONTAIN_MANDATORY_X, i_contextKey));
           return false;
         }
 

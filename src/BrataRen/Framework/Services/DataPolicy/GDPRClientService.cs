@@ -36,7 +36,7 @@ namespace BrataRen.Framework.Services.DataPolicy
             ConsentStatus status = (ConsentStatus)persistencyService.GetInt(GDPRClientServiceConsts.PERSISTENCY__DATA_POLICY_CONSENT_STATUS, (int)ConsentStatus.NO_RESPONSE);
             EventDispatcher.DispatchEvent(GDPRClientServiceConsts.GGEvent.GDPR_CONSENT_CHANGED, new Dictionary<string, object>
             {
-                { GDPRClientServiceConsts.GGEvent.GDPR_CONSENT_CHANGED__PAYLOAD__CONCENT_STATUS, status }
+                { GDPRClientServiceConsts.GGEvent.GDPR_CONSENT_CHANGED__PAYLOAD__CONSENT_STATUS, status }
             });
         }
     }

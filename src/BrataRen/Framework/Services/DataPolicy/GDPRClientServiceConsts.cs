@@ -57,9 +57,9 @@ namespace BrataRen.Framework.Services.DataPolicy {
             /// Each event name pairs with a payload key that carries the consent status.
             /// </summary>
             public const string GDPR_CONSENT_CHANGED = "gdpr-consent-change";
-            public const string GDPR_CONSENT_CHANGED__PAYLOAD__CONCENT_STATUS = "gdpr-consent-change-payload-concent-status";
+            public const string GDPR_CONSENT_CHANGED__PAYLOAD__CONSENT_STATUS = "gdpr-consent-change-payload-concent-status";
             public const string GDPR_BOOT_CHECKS_COMPLETE = "gdpr-boot-complete";
-            public const string GDPR_BOOT_CHECKS_COMPLETE__PAYLOAD__CONCENT_STATUS = "gdpr-boot-complete-payload-concent-status";
+            public const string GDPR_BOOT_CHECKS_COMPLETE__PAYLOAD__CONSENT_STATUS = "gdpr-boot-complete-payload-concent-status";
         }
 
         internal static class API
