@@ -40,7 +40,7 @@ namespace BrataRen.TenTenWorldTour.LevelEditor.Grid {
                 this.elements.Add(e.id, e);
             }
 
-            GameObject view = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LevelEditor/Grid/View"));
+            GameObject view = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("LevelEditor/Grid/View"));
             this.view = view.GetComponent<GridEditorView>();
             // The editor must be set before the color sync, because the view ignores color changes
             // while its editor is null.
