@@ -72,13 +72,13 @@ public class RemoveAdsPopup : Menu, IThemeListener {
             OnSuccess, OnFail);
     }
 
-    void OnFail(StoreError obj) {
+    void OnFail(StoreError error) {
         AnalyticsUtils.SendStoreFunnelEvent("fail", GetType().Name,
             "com.brataren.tentencolor.removeads",
             "remove_ads");
         // The error message temporarily replaces the price; after two seconds the buttons come
         // back and the price is restored.
-        priceText.text = UIUtils.GetStoreErrorMessage(obj);
+        priceText.text = UIUtils.GetStoreErrorMessage(error);
         Util.CallTimeDelayed(2, () => {
             okButton.interactable = true;
             mainMenuButton.interactable = true;
@@ -89,7 +89,7 @@ public class RemoveAdsPopup : Menu, IThemeListener {
     /// <summary>
     /// Closes the popup on success; the returned true is handed back to the store manager.
     /// </summary>
-    bool OnSuccess(Product arg) {
+    bool OnSuccess(Product product) {
         AnalyticsUtils.SendStoreFunnelEvent("success", GetType().Name,
             "com.brataren.tentencolor.removeads",
             "remove_ads");
