@@ -10,7 +10,7 @@ public sealed class UiContext : Entitas.Context<UiEntity> {
     /// </summary>
     public UiContext()
         : base(
-            16,
+            UiComponentsLookup.TotalComponents,
             0,
             new Entitas.ContextInfo(
                 "Ui",

@@ -1,7 +1,7 @@
 /// <summary>
 /// Entity for one dialog or popup. Each field sits at a fixed component index from 0 to 15. Every
-/// accessor and mutator for a field repeats its own index literal, so renumbering one field means
-/// changing every literal for it together, or reads will cast the wrong component.
+/// accessor and mutator for a field uses its own UiComponentsLookup index, so the lookup's constants
+/// and arrays must agree, or reads will cast the wrong component.
 /// </summary>
 public sealed class UiEntity : Entitas.Entity
 {
@@ -10,15 +10,15 @@ public sealed class UiEntity : Entitas.Entity
     /// Index 0 must match the index used in the add, replace and remove calls below. The cast fails
     /// if another component type is stored there.
     /// </summary>
-    public ButtonActionComponent buttonAction { get { return (ButtonActionComponent)GetComponent(0); } }
-    public bool hasButtonAction { get { return HasComponent(0); } }
+    public ButtonActionComponent buttonAction { get { return (ButtonActionComponent)GetComponent(UiComponentsLookup.ButtonAction); } }
+    public bool hasButtonAction { get { return HasComponent(UiComponentsLookup.ButtonAction); } }
 
     /// <summary>
     /// The component is assigned before AddComponent, so anyone notified of the add sees a filled
     /// component. CreateComponent may hand back a reused instance, so every field must be set here.
     /// </summary>
     public void AddButtonAction(UnityEngine.Events.UnityAction newValue) {
-        var index = 0;
+        var index = UiComponentsLookup.ButtonAction;
         var component = (ButtonActionComponent)CreateComponent(index, typeof(ButtonActionComponent));
         component.value = newValue;
         AddComponent(index, component);
@@ -30,35 +30,35 @@ public sealed class UiEntity : Entitas.Entity
     /// current value.
     /// </summary>
     public void ReplaceButtonAction(UnityEngine.Events.UnityAction newValue) {
-        var index = 0;
+        var index = UiComponentsLookup.ButtonAction;
         var component = (ButtonActionComponent)CreateComponent(index, typeof(ButtonActionComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveButtonAction() {
-        RemoveComponent(0);
+        RemoveComponent(UiComponentsLookup.ButtonAction);
     }
 
-    public ButtonActionListenerComponent buttonActionListener { get { return (ButtonActionListenerComponent)GetComponent(1); } }
-    public bool hasButtonActionListener { get { return HasComponent(1); } }
+    public ButtonActionListenerComponent buttonActionListener { get { return (ButtonActionListenerComponent)GetComponent(UiComponentsLookup.ButtonActionListener); } }
+    public bool hasButtonActionListener { get { return HasComponent(UiComponentsLookup.ButtonActionListener); } }
 
     public void AddButtonActionListener(System.Collections.Generic.List<IButtonActionListener> newValue) {
-        var index = 1;
+        var index = UiComponentsLookup.ButtonActionListener;
         var component = (ButtonActionListenerComponent)CreateComponent(index, typeof(ButtonActionListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceButtonActionListener(System.Collections.Generic.List<IButtonActionListener> newValue) {
-        var index = 1;
+        var index = UiComponentsLookup.ButtonActionListener;
         var component = (ButtonActionListenerComponent)CreateComponent(index, typeof(ButtonActionListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveButtonActionListener() {
-        RemoveComponent(1);
+        RemoveComponent(UiComponentsLookup.ButtonActionListener);
     }
 
     /// <summary>
@@ -91,46 +91,46 @@ public sealed class UiEntity : Entitas.Entity
         }
     }
 
-    public ButtonTextComponent buttonText { get { return (ButtonTextComponent)GetComponent(2); } }
-    public bool hasButtonText { get { return HasComponent(2); } }
+    public ButtonTextComponent buttonText { get { return (ButtonTextComponent)GetComponent(UiComponentsLookup.ButtonText); } }
+    public bool hasButtonText { get { return HasComponent(UiComponentsLookup.ButtonText); } }
 
     public void AddButtonText(string newValue) {
-        var index = 2;
+        var index = UiComponentsLookup.ButtonText;
         var component = (ButtonTextComponent)CreateComponent(index, typeof(ButtonTextComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceButtonText(string newValue) {
-        var index = 2;
+        var index = UiComponentsLookup.ButtonText;
         var component = (ButtonTextComponent)CreateComponent(index, typeof(ButtonTextComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveButtonText() {
-        RemoveComponent(2);
+        RemoveComponent(UiComponentsLookup.ButtonText);
     }
 
-    public ButtonTextListenerComponent buttonTextListener { get { return (ButtonTextListenerComponent)GetComponent(3); } }
-    public bool hasButtonTextListener { get { return HasComponent(3); } }
+    public ButtonTextListenerComponent buttonTextListener { get { return (ButtonTextListenerComponent)GetComponent(UiComponentsLookup.ButtonTextListener); } }
+    public bool hasButtonTextListener { get { return HasComponent(UiComponentsLookup.ButtonTextListener); } }
 
     public void AddButtonTextListener(System.Collections.Generic.List<IButtonTextListener> newValue) {
-        var index = 3;
+        var index = UiComponentsLookup.ButtonTextListener;
         var component = (ButtonTextListenerComponent)CreateComponent(index, typeof(ButtonTextListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceButtonTextListener(System.Collections.Generic.List<IButtonTextListener> newValue) {
-        var index = 3;
+        var index = UiComponentsLookup.ButtonTextListener;
         var component = (ButtonTextListenerComponent)CreateComponent(index, typeof(ButtonTextListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveButtonTextListener() {
-        RemoveComponent(3);
+        RemoveComponent(UiComponentsLookup.ButtonTextListener);
     }
 
     /// <summary>
@@ -166,13 +166,13 @@ public sealed class UiEntity : Entitas.Entity
     static readonly CloseButtonComponent closeButtonComponent = new CloseButtonComponent();
 
       public bool isCloseButton {
-          get { return HasComponent(4); }
+          get { return HasComponent(UiComponentsLookup.CloseButton); }
           set {
               // Setting the flag to its current value does nothing. This keeps AddComponent from
               // running on a component that is already present, and keeps RemoveComponent from
               // running on one that is absent.
               if (value != isCloseButton) {
-                  var index = 4;
+                  var index = UiComponentsLookup.CloseButton;
                   if (value) {
                       var componentPool = GetComponentPool(index);
                       // A pooled instance is preferred; the shared static instance is used only
@@ -188,25 +188,25 @@ public sealed class UiEntity : Entitas.Entity
               }
           }
       }
-    public CloseButtonListenerComponent closeButtonListener { get { return (CloseButtonListenerComponent)GetComponent(5); } }
-    public bool hasCloseButtonListener { get { return HasComponent(5); } }
+    public CloseButtonListenerComponent closeButtonListener { get { return (CloseButtonListenerComponent)GetComponent(UiComponentsLookup.CloseButtonListener); } }
+    public bool hasCloseButtonListener { get { return HasComponent(UiComponentsLookup.CloseButtonListener); } }
 
     public void AddCloseButtonListener(System.Collections.Generic.List<ICloseButtonListener> newValue) {
-        var index = 5;
+        var index = UiComponentsLookup.CloseButtonListener;
         var component = (CloseButtonListenerComponent)CreateComponent(index, typeof(CloseButtonListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceCloseButtonListener(System.Collections.Generic.List<ICloseButtonListener> newValue) {
-        var index = 5;
+        var index = UiComponentsLookup.CloseButtonListener;
         var component = (CloseButtonListenerComponent)CreateComponent(index, typeof(CloseButtonListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveCloseButtonListener() {
-        RemoveComponent(5);
+        RemoveComponent(UiComponentsLookup.CloseButtonListener);
     }
 
     /// <summary>
@@ -240,11 +240,11 @@ public sealed class UiEntity : Entitas.Entity
     static readonly GenericDialogComponent genericDialogComponent = new GenericDialogComponent();
 
       public bool isGenericDialog {
-          get { return HasComponent(6); }
+          get { return HasComponent(UiComponentsLookup.GenericDialog); }
           set {
               // The flag setter only changes the entity when the value actually changes.
               if (value != isGenericDialog) {
-                  var index = 6;
+                  var index = UiComponentsLookup.GenericDialog;
                   if (value) {
                       var componentPool = GetComponentPool(index);
                       var component = componentPool.Count > 0
@@ -265,10 +265,10 @@ public sealed class UiEntity : Entitas.Entity
     static readonly GenericPopupComponent genericPopupComponent = new GenericPopupComponent();
 
       public bool isGenericPopup {
-          get { return HasComponent(7); }
+          get { return HasComponent(UiComponentsLookup.GenericPopup); }
           set {
               if (value != isGenericPopup) {
-                  var index = 7;
+                  var index = UiComponentsLookup.GenericPopup;
                   if (value) {
                       var componentPool = GetComponentPool(index);
                       var component = componentPool.Count > 0
@@ -286,25 +286,25 @@ public sealed class UiEntity : Entitas.Entity
     /// This listener list pairs with the isGenericPopup flag at index 7, not with a value
     /// component.
     /// </summary>
-    public GenericPopupListenerComponent genericPopupListener { get { return (GenericPopupListenerComponent)GetComponent(8); } }
-    public bool hasGenericPopupListener { get { return HasComponent(8); } }
+    public GenericPopupListenerComponent genericPopupListener { get { return (GenericPopupListenerComponent)GetComponent(UiComponentsLookup.GenericPopupListener); } }
+    public bool hasGenericPopupListener { get { return HasComponent(UiComponentsLookup.GenericPopupListener); } }
 
     public void AddGenericPopupListener(System.Collections.Generic.List<IGenericPopupListener> newValue) {
-        var index = 8;
+        var index = UiComponentsLookup.GenericPopupListener;
         var component = (GenericPopupListenerComponent)CreateComponent(index, typeof(GenericPopupListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceGenericPopupListener(System.Collections.Generic.List<IGenericPopupListener> newValue) {
-        var index = 8;
+        var index = UiComponentsLookup.GenericPopupListener;
         var component = (GenericPopupListenerComponent)CreateComponent(index, typeof(GenericPopupListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveGenericPopupListener() {
-        RemoveComponent(8);
+        RemoveComponent(UiComponentsLookup.GenericPopupListener);
     }
 
     /// <summary>
@@ -331,49 +331,49 @@ public sealed class UiEntity : Entitas.Entity
         }
     }
 
-    public InfoImageComponent infoImage { get { return (InfoImageComponent)GetComponent(9); } }
-    public bool hasInfoImage { get { return HasComponent(9); } }
+    public InfoImageComponent infoImage { get { return (InfoImageComponent)GetComponent(UiComponentsLookup.InfoImage); } }
+    public bool hasInfoImage { get { return HasComponent(UiComponentsLookup.InfoImage); } }
 
     /// <summary>
     /// The parameter is written to the sprite field rather than value, unlike the text fields.
     /// </summary>
     public void AddInfoImage(UnityEngine.Sprite newSprite) {
-        var index = 9;
+        var index = UiComponentsLookup.InfoImage;
         var component = (InfoImageComponent)CreateComponent(index, typeof(InfoImageComponent));
         component.sprite = newSprite;
         AddComponent(index, component);
     }
 
     public void ReplaceInfoImage(UnityEngine.Sprite newSprite) {
-        var index = 9;
+        var index = UiComponentsLookup.InfoImage;
         var component = (InfoImageComponent)CreateComponent(index, typeof(InfoImageComponent));
         component.sprite = newSprite;
         ReplaceComponent(index, component);
     }
 
     public void RemoveInfoImage() {
-        RemoveComponent(9);
+        RemoveComponent(UiComponentsLookup.InfoImage);
     }
 
-    public InfoImageListenerComponent infoImageListener { get { return (InfoImageListenerComponent)GetComponent(10); } }
-    public bool hasInfoImageListener { get { return HasComponent(10); } }
+    public InfoImageListenerComponent infoImageListener { get { return (InfoImageListenerComponent)GetComponent(UiComponentsLookup.InfoImageListener); } }
+    public bool hasInfoImageListener { get { return HasComponent(UiComponentsLookup.InfoImageListener); } }
 
     public void AddInfoImageListener(System.Collections.Generic.List<IInfoImageListener> newValue) {
-        var index = 10;
+        var index = UiComponentsLookup.InfoImageListener;
         var component = (InfoImageListenerComponent)CreateComponent(index, typeof(InfoImageListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceInfoImageListener(System.Collections.Generic.List<IInfoImageListener> newValue) {
-        var index = 10;
+        var index = UiComponentsLookup.InfoImageListener;
         var component = (InfoImageListenerComponent)CreateComponent(index, typeof(InfoImageListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveInfoImageListener() {
-        RemoveComponent(10);
+        RemoveComponent(UiComponentsLookup.InfoImageListener);
     }
 
     /// <summary>
@@ -400,46 +400,46 @@ public sealed class UiEntity : Entitas.Entity
         }
     }
 
-    public InfoTextComponent infoText { get { return (InfoTextComponent)GetComponent(11); } }
-    public bool hasInfoText { get { return HasComponent(11); } }
+    public InfoTextComponent infoText { get { return (InfoTextComponent)GetComponent(UiComponentsLookup.InfoText); } }
+    public bool hasInfoText { get { return HasComponent(UiComponentsLookup.InfoText); } }
 
     public void AddInfoText(string newValue) {
-        var index = 11;
+        var index = UiComponentsLookup.InfoText;
         var component = (InfoTextComponent)CreateComponent(index, typeof(InfoTextComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceInfoText(string newValue) {
-        var index = 11;
+        var index = UiComponentsLookup.InfoText;
         var component = (InfoTextComponent)CreateComponent(index, typeof(InfoTextComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveInfoText() {
-        RemoveComponent(11);
+        RemoveComponent(UiComponentsLookup.InfoText);
     }
 
-    public InfoTextListenerComponent infoTextListener { get { return (InfoTextListenerComponent)GetComponent(12); } }
-    public bool hasInfoTextListener { get { return HasComponent(12); } }
+    public InfoTextListenerComponent infoTextListener { get { return (InfoTextListenerComponent)GetComponent(UiComponentsLookup.InfoTextListener); } }
+    public bool hasInfoTextListener { get { return HasComponent(UiComponentsLookup.InfoTextListener); } }
 
     public void AddInfoTextListener(System.Collections.Generic.List<IInfoTextListener> newValue) {
-        var index = 12;
+        var index = UiComponentsLookup.InfoTextListener;
         var component = (InfoTextListenerComponent)CreateComponent(index, typeof(InfoTextListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceInfoTextListener(System.Collections.Generic.List<IInfoTextListener> newValue) {
-        var index = 12;
+        var index = UiComponentsLookup.InfoTextListener;
         var component = (InfoTextListenerComponent)CreateComponent(index, typeof(InfoTextListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveInfoTextListener() {
-        RemoveComponent(12);
+        RemoveComponent(UiComponentsLookup.InfoTextListener);
     }
 
     /// <summary>
@@ -470,67 +470,67 @@ public sealed class UiEntity : Entitas.Entity
     /// Unlike the text and image fields, the selected item has no listener list on this entity. Its
     /// value is stored in id.
     /// </summary>
-    public SelectedItemComponent selectedItem { get { return (SelectedItemComponent)GetComponent(13); } }
-    public bool hasSelectedItem { get { return HasComponent(13); } }
+    public SelectedItemComponent selectedItem { get { return (SelectedItemComponent)GetComponent(UiComponentsLookup.SelectedItem); } }
+    public bool hasSelectedItem { get { return HasComponent(UiComponentsLookup.SelectedItem); } }
 
     public void AddSelectedItem(string newId) {
-        var index = 13;
+        var index = UiComponentsLookup.SelectedItem;
         var component = (SelectedItemComponent)CreateComponent(index, typeof(SelectedItemComponent));
         component.id = newId;
         AddComponent(index, component);
     }
 
     public void ReplaceSelectedItem(string newId) {
-        var index = 13;
+        var index = UiComponentsLookup.SelectedItem;
         var component = (SelectedItemComponent)CreateComponent(index, typeof(SelectedItemComponent));
         component.id = newId;
         ReplaceComponent(index, component);
     }
 
     public void RemoveSelectedItem() {
-        RemoveComponent(13);
+        RemoveComponent(UiComponentsLookup.SelectedItem);
     }
 
-    public TitleTextComponent titleText { get { return (TitleTextComponent)GetComponent(14); } }
-    public bool hasTitleText { get { return HasComponent(14); } }
+    public TitleTextComponent titleText { get { return (TitleTextComponent)GetComponent(UiComponentsLookup.TitleText); } }
+    public bool hasTitleText { get { return HasComponent(UiComponentsLookup.TitleText); } }
 
     public void AddTitleText(string newValue) {
-        var index = 14;
+        var index = UiComponentsLookup.TitleText;
         var component = (TitleTextComponent)CreateComponent(index, typeof(TitleTextComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceTitleText(string newValue) {
-        var index = 14;
+        var index = UiComponentsLookup.TitleText;
         var component = (TitleTextComponent)CreateComponent(index, typeof(TitleTextComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveTitleText() {
-        RemoveComponent(14);
+        RemoveComponent(UiComponentsLookup.TitleText);
     }
 
-    public TitleTextListenerComponent titleTextListener { get { return (TitleTextListenerComponent)GetComponent(15); } }
-    public bool hasTitleTextListener { get { return HasComponent(15); } }
+    public TitleTextListenerComponent titleTextListener { get { return (TitleTextListenerComponent)GetComponent(UiComponentsLookup.TitleTextListener); } }
+    public bool hasTitleTextListener { get { return HasComponent(UiComponentsLookup.TitleTextListener); } }
 
     public void AddTitleTextListener(System.Collections.Generic.List<ITitleTextListener> newValue) {
-        var index = 15;
+        var index = UiComponentsLookup.TitleTextListener;
         var component = (TitleTextListenerComponent)CreateComponent(index, typeof(TitleTextListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceTitleTextListener(System.Collections.Generic.List<ITitleTextListener> newValue) {
-        var index = 15;
+        var index = UiComponentsLookup.TitleTextListener;
         var component = (TitleTextListenerComponent)CreateComponent(index, typeof(TitleTextListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveTitleTextListener() {
-        RemoveComponent(15);
+        RemoveComponent(UiComponentsLookup.TitleTextListener);
     }
 
     /// <summary>
