@@ -26,7 +26,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (ChangeThemeCommand) GetComponent(0);
+            return (ChangeThemeCommand) GetComponent(PlayerComponentsLookup.ChangeThemeCommand);
         }
     }
 
@@ -34,13 +34,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(0);
+            return HasComponent(PlayerComponentsLookup.ChangeThemeCommand);
         }
     }
 
     public void AddChangeThemeCommand(string newThemeId)
     {
-        var index = 0;
+        var index = PlayerComponentsLookup.ChangeThemeCommand;
         // CreateComponent may hand back a pooled instance still holding old values. Every field is
         // assigned before the component is attached, so none carry over.
         var component = CreateComponent<ChangeThemeCommand>(index);
@@ -52,7 +52,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceChangeThemeCommand(string newThemeId)
     {
-        var index = 0;
+        var index = PlayerComponentsLookup.ChangeThemeCommand;
         var component = CreateComponent<ChangeThemeCommand>(index);
         component.themeId = newThemeId;
         // Replace works whether or not the component is already present, and raises a replacement
@@ -63,14 +63,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     public void RemoveChangeThemeCommand()
     {
         // Removing requires the component to be present.
-        RemoveComponent(0);
+        RemoveComponent(PlayerComponentsLookup.ChangeThemeCommand);
     }
 
     public IdComponent id
     {
         get
         {
-            return (IdComponent) GetComponent(1);
+            return (IdComponent) GetComponent(PlayerComponentsLookup.Id);
         }
     }
 
@@ -78,13 +78,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(1);
+            return HasComponent(PlayerComponentsLookup.Id);
         }
     }
 
     public void AddId(string newValue)
     {
-        var index = 1;
+        var index = PlayerComponentsLookup.Id;
         var component = CreateComponent<IdComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -92,7 +92,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceId(string newValue)
     {
-        var index = 1;
+        var index = PlayerComponentsLookup.Id;
         var component = CreateComponent<IdComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -100,14 +100,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveId()
     {
-        RemoveComponent(1);
+        RemoveComponent(PlayerComponentsLookup.Id);
     }
 
     public LevelScoresComponent levelScores
     {
         get
         {
-            return (LevelScoresComponent) GetComponent(2);
+            return (LevelScoresComponent) GetComponent(PlayerComponentsLookup.LevelScores);
         }
     }
 
@@ -115,7 +115,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(2);
+            return HasComponent(PlayerComponentsLookup.LevelScores);
         }
     }
 
@@ -125,7 +125,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddLevelScores(System.Collections.Generic.Dictionary<string,long> newValues)
     {
-        var index = 2;
+        var index = PlayerComponentsLookup.LevelScores;
         var component = CreateComponent<LevelScoresComponent>(index);
         component.values = newValues;
         AddComponent(index, component);
@@ -133,7 +133,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceLevelScores(System.Collections.Generic.Dictionary<string,long> newValues)
     {
-        var index = 2;
+        var index = PlayerComponentsLookup.LevelScores;
         var component = CreateComponent<LevelScoresComponent>(index);
         component.values = newValues;
         ReplaceComponent(index, component);
@@ -141,14 +141,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveLevelScores()
     {
-        RemoveComponent(2);
+        RemoveComponent(PlayerComponentsLookup.LevelScores);
     }
 
     public LevelScoresListenerComponent levelScoresListener
     {
         get
         {
-            return (LevelScoresListenerComponent) GetComponent(3);
+            return (LevelScoresListenerComponent) GetComponent(PlayerComponentsLookup.LevelScoresListener);
         }
     }
 
@@ -156,13 +156,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(3);
+            return HasComponent(PlayerComponentsLookup.LevelScoresListener);
         }
     }
 
     public void AddLevelScoresListener(System.Collections.Generic.List<ILevelScoresListener> newValue)
     {
-        var index = 3;
+        var index = PlayerComponentsLookup.LevelScoresListener;
         var component = CreateComponent<LevelScoresListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -170,7 +170,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceLevelScoresListener(System.Collections.Generic.List<ILevelScoresListener> newValue)
     {
-        var index = 3;
+        var index = PlayerComponentsLookup.LevelScoresListener;
         var component = CreateComponent<LevelScoresListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -178,7 +178,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveLevelScoresListener()
     {
-        RemoveComponent(3);
+        RemoveComponent(PlayerComponentsLookup.LevelScoresListener);
     }
 
     /// <summary>
@@ -217,7 +217,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (PieceConfigComponent) GetComponent(4);
+            return (PieceConfigComponent) GetComponent(PlayerComponentsLookup.PieceConfig);
         }
     }
 
@@ -225,7 +225,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(4);
+            return HasComponent(PlayerComponentsLookup.PieceConfig);
         }
     }
 
@@ -235,7 +235,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddPieceConfig(System.Collections.Generic.List<PieceConfigBlock> newBlocks, IntVector2 newSize)
     {
-        var index = 4;
+        var index = PlayerComponentsLookup.PieceConfig;
         var component = CreateComponent<PieceConfigComponent>(index);
         component.blocks = newBlocks;
         component.size = newSize;
@@ -248,7 +248,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void ReplacePieceConfig(System.Collections.Generic.List<PieceConfigBlock> newBlocks, IntVector2 newSize)
     {
-        var index = 4;
+        var index = PlayerComponentsLookup.PieceConfig;
         var component = CreateComponent<PieceConfigComponent>(index);
         component.blocks = newBlocks;
         component.size = newSize;
@@ -257,14 +257,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemovePieceConfig()
     {
-        RemoveComponent(4);
+        RemoveComponent(PlayerComponentsLookup.PieceConfig);
     }
 
     public PlayedLevelsComponent playedLevels
     {
         get
         {
-            return (PlayedLevelsComponent) GetComponent(5);
+            return (PlayedLevelsComponent) GetComponent(PlayerComponentsLookup.PlayedLevels);
         }
     }
 
@@ -272,7 +272,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(5);
+            return HasComponent(PlayerComponentsLookup.PlayedLevels);
         }
     }
 
@@ -281,7 +281,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddPlayedLevels(System.Collections.Generic.Dictionary<string,int> newDict)
     {
-        var index = 5;
+        var index = PlayerComponentsLookup.PlayedLevels;
         var component = CreateComponent<PlayedLevelsComponent>(index);
         component.dict = newDict;
         AddComponent(index, component);
@@ -289,7 +289,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplacePlayedLevels(System.Collections.Generic.Dictionary<string,int> newDict)
     {
-        var index = 5;
+        var index = PlayerComponentsLookup.PlayedLevels;
         var component = CreateComponent<PlayedLevelsComponent>(index);
         component.dict = newDict;
         ReplaceComponent(index, component);
@@ -297,14 +297,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemovePlayedLevels()
     {
-        RemoveComponent(5);
+        RemoveComponent(PlayerComponentsLookup.PlayedLevels);
     }
 
     public PlayedLevelsListenerComponent playedLevelsListener
     {
         get
         {
-            return (PlayedLevelsListenerComponent) GetComponent(6);
+            return (PlayedLevelsListenerComponent) GetComponent(PlayerComponentsLookup.PlayedLevelsListener);
         }
     }
 
@@ -312,13 +312,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(6);
+            return HasComponent(PlayerComponentsLookup.PlayedLevelsListener);
         }
     }
 
     public void AddPlayedLevelsListener(System.Collections.Generic.List<IPlayedLevelsListener> newValue)
     {
-        var index = 6;
+        var index = PlayerComponentsLookup.PlayedLevelsListener;
         var component = CreateComponent<PlayedLevelsListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -326,7 +326,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplacePlayedLevelsListener(System.Collections.Generic.List<IPlayedLevelsListener> newValue)
     {
-        var index = 6;
+        var index = PlayerComponentsLookup.PlayedLevelsListener;
         var component = CreateComponent<PlayedLevelsListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -334,7 +334,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemovePlayedLevelsListener()
     {
-        RemoveComponent(6);
+        RemoveComponent(PlayerComponentsLookup.PlayedLevelsListener);
     }
 
     /// <summary>
@@ -371,10 +371,10 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public bool isPlayerData
     {
-        get { return HasComponent(7); }
+        get { return HasComponent(PlayerComponentsLookup.PlayerData); }
         set {
             if (value != isPlayerData) {
-                var index = 7;
+                var index = PlayerComponentsLookup.PlayerData;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     // With an empty pool this falls back to one static instance shared by every
@@ -396,7 +396,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (PlayerScoreListenerComponent) GetComponent(8);
+            return (PlayerScoreListenerComponent) GetComponent(PlayerComponentsLookup.PlayerScoreListener);
         }
     }
 
@@ -404,13 +404,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(8);
+            return HasComponent(PlayerComponentsLookup.PlayerScoreListener);
         }
     }
 
     public void AddPlayerScoreListener(System.Collections.Generic.List<IPlayerScoreListener> newValue)
     {
-        var index = 8;
+        var index = PlayerComponentsLookup.PlayerScoreListener;
         var component = CreateComponent<PlayerScoreListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -418,7 +418,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplacePlayerScoreListener(System.Collections.Generic.List<IPlayerScoreListener> newValue)
     {
-        var index = 8;
+        var index = PlayerComponentsLookup.PlayerScoreListener;
         var component = CreateComponent<PlayerScoreListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -426,7 +426,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemovePlayerScoreListener()
     {
-        RemoveComponent(8);
+        RemoveComponent(PlayerComponentsLookup.PlayerScoreListener);
     }
 
     /// <summary>
@@ -461,7 +461,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (PlayerSelectedListenerComponent) GetComponent(9);
+            return (PlayerSelectedListenerComponent) GetComponent(PlayerComponentsLookup.PlayerSelectedListener);
         }
     }
 
@@ -469,13 +469,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(9);
+            return HasComponent(PlayerComponentsLookup.PlayerSelectedListener);
         }
     }
 
     public void AddPlayerSelectedListener(System.Collections.Generic.List<IPlayerSelectedListener> newValue)
     {
-        var index = 9;
+        var index = PlayerComponentsLookup.PlayerSelectedListener;
         var component = CreateComponent<PlayerSelectedListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -483,7 +483,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplacePlayerSelectedListener(System.Collections.Generic.List<IPlayerSelectedListener> newValue)
     {
-        var index = 9;
+        var index = PlayerComponentsLookup.PlayerSelectedListener;
         var component = CreateComponent<PlayerSelectedListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -491,7 +491,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemovePlayerSelectedListener()
     {
-        RemoveComponent(9);
+        RemoveComponent(PlayerComponentsLookup.PlayerSelectedListener);
     }
 
     /// <summary>
@@ -524,7 +524,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (PlayerSelectedRemovedListenerComponent) GetComponent(10);
+            return (PlayerSelectedRemovedListenerComponent) GetComponent(PlayerComponentsLookup.PlayerSelectedRemovedListener);
         }
     }
 
@@ -532,13 +532,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(10);
+            return HasComponent(PlayerComponentsLookup.PlayerSelectedRemovedListener);
         }
     }
 
     public void AddPlayerSelectedRemovedListener(System.Collections.Generic.List<IPlayerSelectedRemovedListener> newValue)
     {
-        var index = 10;
+        var index = PlayerComponentsLookup.PlayerSelectedRemovedListener;
         var component = CreateComponent<PlayerSelectedRemovedListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -546,7 +546,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplacePlayerSelectedRemovedListener(System.Collections.Generic.List<IPlayerSelectedRemovedListener> newValue)
     {
-        var index = 10;
+        var index = PlayerComponentsLookup.PlayerSelectedRemovedListener;
         var component = CreateComponent<PlayerSelectedRemovedListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -554,7 +554,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemovePlayerSelectedRemovedListener()
     {
-        RemoveComponent(10);
+        RemoveComponent(PlayerComponentsLookup.PlayerSelectedRemovedListener);
     }
 
     /// <summary>
@@ -587,7 +587,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (PredefinedTrayComponent) GetComponent(11);
+            return (PredefinedTrayComponent) GetComponent(PlayerComponentsLookup.PredefinedTray);
         }
     }
 
@@ -595,7 +595,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(11);
+            return HasComponent(PlayerComponentsLookup.PredefinedTray);
         }
     }
 
@@ -604,7 +604,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddPredefinedTray(PieceBlock[] newPieces)
     {
-        var index = 11;
+        var index = PlayerComponentsLookup.PredefinedTray;
         var component = CreateComponent<PredefinedTrayComponent>(index);
         component.pieces = newPieces;
         AddComponent(index, component);
@@ -612,7 +612,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplacePredefinedTray(PieceBlock[] newPieces)
     {
-        var index = 11;
+        var index = PlayerComponentsLookup.PredefinedTray;
         var component = CreateComponent<PredefinedTrayComponent>(index);
         component.pieces = newPieces;
         ReplaceComponent(index, component);
@@ -620,14 +620,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemovePredefinedTray()
     {
-        RemoveComponent(11);
+        RemoveComponent(PlayerComponentsLookup.PredefinedTray);
     }
 
     public PurchaseThemeCommand purchaseThemeCommand
     {
         get
         {
-            return (PurchaseThemeCommand) GetComponent(12);
+            return (PurchaseThemeCommand) GetComponent(PlayerComponentsLookup.PurchaseThemeCommand);
         }
     }
 
@@ -635,13 +635,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(12);
+            return HasComponent(PlayerComponentsLookup.PurchaseThemeCommand);
         }
     }
 
     public void AddPurchaseThemeCommand(string newThemeId)
     {
-        var index = 12;
+        var index = PlayerComponentsLookup.PurchaseThemeCommand;
         var component = CreateComponent<PurchaseThemeCommand>(index);
         component.themeId = newThemeId;
         AddComponent(index, component);
@@ -649,7 +649,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplacePurchaseThemeCommand(string newThemeId)
     {
-        var index = 12;
+        var index = PlayerComponentsLookup.PurchaseThemeCommand;
         var component = CreateComponent<PurchaseThemeCommand>(index);
         component.themeId = newThemeId;
         ReplaceComponent(index, component);
@@ -657,14 +657,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemovePurchaseThemeCommand()
     {
-        RemoveComponent(12);
+        RemoveComponent(PlayerComponentsLookup.PurchaseThemeCommand);
     }
 
     public SavedLevelComponent savedLevel
     {
         get
         {
-            return (SavedLevelComponent) GetComponent(13);
+            return (SavedLevelComponent) GetComponent(PlayerComponentsLookup.SavedLevel);
         }
     }
 
@@ -672,7 +672,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(13);
+            return HasComponent(PlayerComponentsLookup.SavedLevel);
         }
     }
 
@@ -681,7 +681,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddSavedLevel(GameSessionData newSessionData)
     {
-        var index = 13;
+        var index = PlayerComponentsLookup.SavedLevel;
         var component = CreateComponent<SavedLevelComponent>(index);
         component.sessionData = newSessionData;
         AddComponent(index, component);
@@ -689,7 +689,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceSavedLevel(GameSessionData newSessionData)
     {
-        var index = 13;
+        var index = PlayerComponentsLookup.SavedLevel;
         var component = CreateComponent<SavedLevelComponent>(index);
         component.sessionData = newSessionData;
         ReplaceComponent(index, component);
@@ -697,17 +697,17 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveSavedLevel()
     {
-        RemoveComponent(13);
+        RemoveComponent(PlayerComponentsLookup.SavedLevel);
     }
 
     public bool isSaveLevelCommand
     {
-        get { return HasComponent(14); }
+        get { return HasComponent(PlayerComponentsLookup.SaveLevelCommand); }
         set {
             // Same rule as isPlayerData: compare first so a repeated set never reaches
             // AddComponent or RemoveComponent.
             if (value != isSaveLevelCommand) {
-                var index = 14;
+                var index = PlayerComponentsLookup.SaveLevelCommand;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     // Falls back to the shared static instance, so this command must stay
@@ -728,7 +728,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (ScoreComponent) GetComponent(15);
+            return (ScoreComponent) GetComponent(PlayerComponentsLookup.Score);
         }
     }
 
@@ -736,7 +736,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(15);
+            return HasComponent(PlayerComponentsLookup.Score);
         }
     }
 
@@ -745,7 +745,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddScore(long newValue)
     {
-        var index = 15;
+        var index = PlayerComponentsLookup.Score;
         var component = CreateComponent<ScoreComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -753,7 +753,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceScore(long newValue)
     {
-        var index = 15;
+        var index = PlayerComponentsLookup.Score;
         var component = CreateComponent<ScoreComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -761,17 +761,17 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveScore()
     {
-        RemoveComponent(15);
+        RemoveComponent(PlayerComponentsLookup.Score);
     }
 
     public bool isSelected
     {
-        get { return HasComponent(16); }
+        get { return HasComponent(PlayerComponentsLookup.Selected); }
         set {
             // Same guarded set as the other flags. Setting true on an already selected entity is a
             // no-op.
             if (value != isSelected) {
-                var index = 16;
+                var index = PlayerComponentsLookup.Selected;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     // Falls back to the shared static instance, so this flag must stay field-free.
@@ -791,7 +791,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (ThemeComponent) GetComponent(17);
+            return (ThemeComponent) GetComponent(PlayerComponentsLookup.Theme);
         }
     }
 
@@ -799,7 +799,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(17);
+            return HasComponent(PlayerComponentsLookup.Theme);
         }
     }
 
@@ -809,7 +809,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddTheme(string newCurrent, System.Collections.Generic.List<string> newPurchasedThemes)
     {
-        var index = 17;
+        var index = PlayerComponentsLookup.Theme;
         var component = CreateComponent<ThemeComponent>(index);
         component.current = newCurrent;
         component.purchasedThemes = newPurchasedThemes;
@@ -822,7 +822,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void ReplaceTheme(string newCurrent, System.Collections.Generic.List<string> newPurchasedThemes)
     {
-        var index = 17;
+        var index = PlayerComponentsLookup.Theme;
         var component = CreateComponent<ThemeComponent>(index);
         component.current = newCurrent;
         component.purchasedThemes = newPurchasedThemes;
@@ -831,14 +831,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveTheme()
     {
-        RemoveComponent(17);
+        RemoveComponent(PlayerComponentsLookup.Theme);
     }
 
     public ThemeListenerComponent themeListener
     {
         get
         {
-            return (ThemeListenerComponent) GetComponent(18);
+            return (ThemeListenerComponent) GetComponent(PlayerComponentsLookup.ThemeListener);
         }
     }
 
@@ -846,13 +846,13 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(18);
+            return HasComponent(PlayerComponentsLookup.ThemeListener);
         }
     }
 
     public void AddThemeListener(System.Collections.Generic.List<IThemeListener> newValue)
     {
-        var index = 18;
+        var index = PlayerComponentsLookup.ThemeListener;
         var component = CreateComponent<ThemeListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -860,7 +860,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceThemeListener(System.Collections.Generic.List<IThemeListener> newValue)
     {
-        var index = 18;
+        var index = PlayerComponentsLookup.ThemeListener;
         var component = CreateComponent<ThemeListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -868,7 +868,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveThemeListener()
     {
-        RemoveComponent(18);
+        RemoveComponent(PlayerComponentsLookup.ThemeListener);
     }
 
     /// <summary>
@@ -901,7 +901,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return (TileConfigComponent) GetComponent(19);
+            return (TileConfigComponent) GetComponent(PlayerComponentsLookup.TileConfig);
         }
     }
 
@@ -909,7 +909,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(19);
+            return HasComponent(PlayerComponentsLookup.TileConfig);
         }
     }
 
@@ -919,7 +919,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddTileConfig(System.Collections.Generic.List<PieceConfigBlock> newTiles, IntVector2 newSize)
     {
-        var index = 19;
+        var index = PlayerComponentsLookup.TileConfig;
         var component = CreateComponent<TileConfigComponent>(index);
         component.tiles = newTiles;
         component.size = newSize;
@@ -928,7 +928,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceTileConfig(System.Collections.Generic.List<PieceConfigBlock> newTiles, IntVector2 newSize)
     {
-        var index = 19;
+        var index = PlayerComponentsLookup.TileConfig;
         var component = CreateComponent<TileConfigComponent>(index);
         component.tiles = newTiles;
         component.size = newSize;
@@ -937,14 +937,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveTileConfig()
     {
-        RemoveComponent(19);
+        RemoveComponent(PlayerComponentsLookup.TileConfig);
     }
 
     public TimeComponent time
     {
         get
         {
-            return (TimeComponent) GetComponent(20);
+            return (TimeComponent) GetComponent(PlayerComponentsLookup.Time);
         }
     }
 
@@ -952,7 +952,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(20);
+            return HasComponent(PlayerComponentsLookup.Time);
         }
     }
 
@@ -961,7 +961,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddTime(double newValue)
     {
-        var index = 20;
+        var index = PlayerComponentsLookup.Time;
         var component = CreateComponent<TimeComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -969,7 +969,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceTime(double newValue)
     {
-        var index = 20;
+        var index = PlayerComponentsLookup.Time;
         var component = CreateComponent<TimeComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -977,14 +977,14 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveTime()
     {
-        RemoveComponent(20);
+        RemoveComponent(PlayerComponentsLookup.Time);
     }
 
     public TimerComponent timer
     {
         get
         {
-            return (TimerComponent) GetComponent(21);
+            return (TimerComponent) GetComponent(PlayerComponentsLookup.Timer);
         }
     }
 
@@ -992,7 +992,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     {
         get
         {
-            return HasComponent(21);
+            return HasComponent(PlayerComponentsLookup.Timer);
         }
     }
 
@@ -1002,7 +1002,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
     /// </summary>
     public void AddTimer(double newValue)
     {
-        var index = 21;
+        var index = PlayerComponentsLookup.Timer;
         var component = CreateComponent<TimerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
@@ -1010,7 +1010,7 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void ReplaceTimer(double newValue)
     {
-        var index = 21;
+        var index = PlayerComponentsLookup.Timer;
         var component = CreateComponent<TimerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
@@ -1018,6 +1018,6 @@ public sealed class PlayerEntity : Entitas.Entity, IIdEntity, IPieceConfigEntity
 
     public void RemoveTimer()
     {
-        RemoveComponent(21);
+        RemoveComponent(PlayerComponentsLookup.Timer);
     }
 }
